@@ -1,0 +1,379 @@
+using System;
+using System.Net;
+using System.Net.Security;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+using System.Windows.Media;
+using System.Xml.Serialization;
+using System.Xml.Linq;
+using System.Xml.XPath;
+using Microsoft.Win32;
+using System.Security.Cryptography.X509Certificates;
+using Quick_Dislipidemie_2.QuadeMex_Singola;
+using Quick_Dislipidemie_2.QuadeMex_Symenix;
+using ZedGraph;
+
+namespace Quick_Dislipidemie_2
+{
+	/// <summary>
+	/// Interaction logic for Window1.xaml
+	/// </summary>
+
+	public partial class Window1 : Window
+	{
+		#region "Import Scheda Dislipidemie Symenix"
+		/// <summary>
+		/// Builds a fresh XML record from an imported record and makes it the window's data
+		/// context, so the bindings show the imported values. Prescription, suggested drugs, reason
+		/// and notes start out empty, and the record is marked as not saved.
+		/// </summary>
+		public void ImportaSchedaDislipidemie(QuadeMex_Symenix.SchedaDislipidemie scheda)
+		{
+			XDeclaration xdecl = new XDeclaration("1.0", "utf-8", "yes");
+			XDocument doc = new XDocument(xdecl, new object[]
+            { 
+                new XElement("SchedaDislipidemie", new object[]
+                { 
+                    new XAttribute("salvata", false),
+					new XAttribute ("versione", "1.0"),
+					new XElement ("PASistolicaPrimaMisurazione", scheda.PASistolicaPrimaMisurazione),
+					new XElement ("PASistolicaSecondaMisurazione", scheda.PASistolicaSecondaMisurazione),
+					new XElement ("PADiastolicaPrimaMisurazione", scheda.PADiastolicaPrimaMisurazione),
+					new XElement ("PADiastolicaSecondaMisurazione", scheda.PADiastolicaSecondaMisurazione),
+					new XElement ("TerapiaAntipertensivaInCorso", scheda.TerapiaAntipertensivaInCorso.ToString()),
+					new XElement ("PrecedentiEventiCardiovascolari", scheda.PrecedentiEventiCardiovascolari.ToString()),
+					new XElement ("CalcoloRCVIndividualeCuoreISS", scheda.CalcoloRCVIndividualeCuoreISS),
+					new XElement ("CalcoloRCVCartaCuoreISS", scheda.CalcoloRCVCartaCuoreISS),
+					new XElement ("Diabete", scheda.Diabete.ToString()),
+					new XElement ("TerapiaIpocolesterolemizzante", scheda.TerapiaIpocolesterolemizzante.ToString()),
+					new XElement ("NomePrescrizione", string.Empty),
+					new XElement ("EventiCVNota13", scheda.EventiCVNota13.ToString()),
+					new XElement ("ColesteroloLDL", scheda.ColesteroloLDL.ToString()),
+					new XElement ("ColesteroloHDL", scheda.ColesteroloHDL.ToString()),
+					new XElement ("Trigliceridemia", scheda.Trigliceridemia.ToString()),
+					new XElement ("ColesteroloTotale", scheda.ColesteroloTotale.ToString()),
+					new XElement ("LivelloRCVPreTrattamento", scheda.LivelloRCVPreTrattamento),
+					new XElement ("LivelloLDLPreTrattamento", scheda.LivelloLDLPreTrattamento),
+					new XElement ("TargetLDL", scheda.TargetLDL),
+					new XElement ("RiduzioneLDLTarget", scheda.RiduzioneLDLTarget.ToString()),
+					new XElement ("PregressoInfarto", scheda.PregressoInfarto.ToString()),
+					new XElement ("DislipidemiaFamiliare", scheda.DislipidemiaFamiliare.ToString()),
+					new XElement ("IperlipidemiaFarmacologica", scheda.IperlipidemiaFarmacologica.ToString()),
+					new XElement ("IperlipidemiaIRC", scheda.IperlipidemiaIRC.ToString()),
+					new XElement ("FarmacoConsigliato1", string.Empty),
+					new XElement ("FarmacoConsigliato2", string.Empty),
+					new XElement ("FarmacoConsigliato3", string.Empty),
+					new XElement ("TipoPrescrizione", string.Empty),
+					new XElement ("MotivazionePrescrittiva", string.Empty),
+					new XElement ("Note", string.Empty),
+					new XElement ("Cognome", scheda.Cognome),
+					new XElement ("Nome", scheda.Nome),
+					new XElement ("Eta", scheda.Eta),
+					new XElement ("Sesso", scheda.Sesso),
+					new XElement ("Peso", scheda.Peso.ToString()),
+					new XElement ("Altezza", scheda.Altezza),
+					new XElement ("BMI", scheda.BMI.ToString()),
+					new XElement ("CirconferenzaAddome", scheda.CirconferenzaAddome.ToString()),
+					new XElement ("Fumo", scheda.Fumo.ToString()),
+					new XElement ("DataVisita", scheda.DataVisita.ToShortDateString()),
+					new XElement ("CodiceFiscale", scheda.CodiceFiscale),
+					new XElement ("CodicePaziente", scheda.CodicePaziente),
+					new XElement ("Autore", scheda.Autore),
+					new XElement ("Report", scheda.Report),
+					new XElement ("ConsensoGestioneIntegrata", scheda.ConsensoGestioneIntegrata)
+                })
+            });
+			// The drug list is detached before the data context changes so that it does not keep
+			// showing items from the previous record.
+			listFarmaci.ItemsSource = null;
+			window1.DataContext = doc;
+			XElement root = doc.Root;
+			string firstName = root.Element("Nome").Value;
+			string lastName = root.Element("Cognome").Value;
+			// DataVisita was written with ToShortDateString in the current culture, and
+			// Convert.ToDateTime reads it back with that same culture. For example, in Italian
+			// settings 05/03/2024 comes out again as 5 March.
+			DateTime currentData = Convert.ToDateTime(root.Element("DataVisita").Value);
+			string stringCurrentData = currentData.ToShortDateString();
+
+			// The title shows name, surname and visit date, for example "Mario Rossi 05/03/2024".
+			window1.Title = firstName + " " + lastName + " " + stringCurrentData;
+		}
+		#endregion
+
+		#region "Metodo Controllo errori di inserimento"
+		/// <summary>
+		/// Validation relies on the input handlers having painted invalid boxes with the shared
+		/// Brushes.Red instance; the check compares references, so a box coloured with a new red
+		/// brush would not count as an error.
+		/// </summary>
+		private bool CheckForErrors()
+		{
+			bool errore = false;
+			if (textBoxPASistolicaPrimaMisurazione.Background == Brushes.Red)
+				errore = true;
+			if (textBoxPASistolicaSecondaMisurazione.Background == Brushes.Red)
+				errore = true;
+			if (textBoxPADiastolicaPrimaMisurazione.Background == Brushes.Red)
+				errore = true;
+			if (textBoxPADiastolicaSecondaMisurazione.Background == Brushes.Red)
+				errore = true;
+			if (textBoxColesteroloHDL.Background == Brushes.Red)
+				errore = true;
+			if (textBoxColesteroloTotale.Background == Brushes.Red)
+				errore = true;
+			if (textBoxTrigliceridemia.Background == Brushes.Red)
+				errore = true;
+			if (textBoxLivelloLDLPreTrattamento.Background == Brushes.Red)
+				errore = true;
+
+			//aggiungo nuovi campi
+			if (textBoxEta.Background == Brushes.Red)
+				errore = true;
+			if (textBoxPeso.Background == Brushes.Red)
+				errore = true;
+			if (textBoxAltezza.Background == Brushes.Red)
+				errore = true;
+			if (textBoxCirconferenzaAddome.Background == Brushes.Red)
+				errore = true;
+
+			return errore;
+		}
+		#endregion
+
+		#region "Metodo Invio Scheda Dislipidemie"
+		private void menuItemSpedisciSchedaDislipidemie_Click(object sender, RoutedEventArgs e)
+		{
+			DateTime date_visita;
+			Boolean okConnessione = false;
+			MessageBoxResult result = MessageBoxResult.Yes;
+			try
+			{
+				if (CheckForErrors())
+				{
+					MessageBox.Show("Alcuni campi presentano degli errori di inserimento. Si prega di correggere i valori nei campi colorati in rosso prima di inviare i dati.",
+						"Errore", MessageBoxButton.OK, MessageBoxImage.Error);
+					return;
+				}
+
+				//controllo presenza del consenso in upload dati
+				if (comboBoxGestioneIntegrata.Text != "Concesso")
+				{
+					result = MessageBox.Show("La voce del Consenso Informato non è stata spuntata. Stai potenzialmente inviando dei dati senza il consenso informato del paziente. " +
+						"Sei sicuro di voler continuare?", "Attenzione", MessageBoxButton.YesNo, MessageBoxImage.Warning);
+				}
+				else
+				{
+					result = MessageBoxResult.Yes;
+				}
+
+				if (result == MessageBoxResult.Yes)
+				{
+					Credentials dialogProcessingComm = new Credentials();
+					dialogProcessingComm.ShowDialog();
+
+					bool? resultCredentials = dialogProcessingComm.DialogResult;
+					// DialogResult is nullable; only an explicit true from the Credentials dialog
+					// allows the send, while closing the dialog or cancelling gives false or null.
+					if (resultCredentials == true && resultCredentials.HasValue)
+						okConnessione = true;
+					else
+						okConnessione = false;
+
+					if (okConnessione)
+					{
+						QuadeMex_Singola.QuickSingola ws = new QuadeMex_Singola.QuickSingola();
+						ws.Url = "https://service.example/quick/services/Quick?wsdl";
+						// The username and password are expected to have been filled into
+						// wsCredentials by the Credentials dialog just shown.
+						NetworkCredential nc = new NetworkCredential(wsCredentials.wsUsername, wsCredentials.wsPassword);
+						Uri proxyuri = new Uri(ws.Url);
+						ICredentials credentials = nc.GetCredential(proxyuri, "Basic");
+						ws.Credentials = credentials;
+						// PreAuthenticate sends the Basic header with the first request instead of
+						// waiting for a 401 challenge.
+						ws.PreAuthenticate = true;
+						ws.inviaSchedaSingolaCompleted += new inviaSchedaSingolaCompletedEventHandler(client_inviaSchedaSingolaCompleted);
+						QuadeMex_Singola.Header head = new QuadeMex_Singola.Header();
+						head.tipoMessaggioQuick = "SchedaDislipidemie";
+						// The date goes through ToString and back through TryParse; if parsing
+						// fails, date_visita stays DateTime.MinValue and that value is sent as
+						// start, end and visit date.
+						DateTime.TryParse(datePickerDataVisita.Value.ToString(), out date_visita);
+						head.dataInizio = date_visita;
+						head.dataFine = date_visita;
+						head.versione = "1.0";
+
+						QuadeMex_Singola.SchedaDislipidemie sps = new QuadeMex_Singola.SchedaDislipidemie();
+						sps.versione = "1.0";
+						// Each (Boolean) cast throws if IsChecked is null, that is, if a check box
+						// is in the indeterminate state; the exception reaches the catch block.
+						sps.Diabete = (Boolean)checkBoxDiabete.IsChecked;
+						sps.DislipidemiaFamiliare = (Boolean)checkBoxDislipidemiaFamiliare.IsChecked;
+						sps.EventiCVNota13 = (Boolean)checkBoxEventiCVNota13.IsChecked;
+						sps.PregressoInfarto = (Boolean)checkBoxPregressoInfarto.IsChecked;
+						sps.IperlipidemiaFarmacologica = (Boolean)checkBoxIperlipidemiaFarmacologica.IsChecked;
+						sps.IperlipidemiaIRC = (Boolean)checkBoxIperlipidemiaIRC.IsChecked;
+
+						// Empty fields leave the value unset and its Specified flag false, so the
+						// element is left out of the SOAP message rather than sent as zero.
+						// Non-numeric text makes Convert throw, which is handled by the catch
+						// below.
+						if (textBoxEta.Text != String.Empty)
+						{
+							sps.Eta = Convert.ToInt32(textBoxEta.Text);
+							sps.EtaSpecified = true;
+						}
+
+						sps.Sesso = comboBoxSesso.Text;
+
+						if (textBoxPASistolicaPrimaMisurazione.Text != String.Empty)
+						{
+							sps.PASistolicaPrimaMisurazione = Convert.ToInt32(textBoxPASistolicaPrimaMisurazione.Text);
+							sps.PASistolicaPrimaMisurazioneSpecified = true;
+						}
+
+						if (textBoxPADiastolicaPrimaMisurazione.Text != String.Empty)
+						{
+							sps.PADiastolicaPrimaMisurazione = Convert.ToInt32(textBoxPADiastolicaPrimaMisurazione.Text);
+							sps.PADiastolicaPrimaMisurazioneSpecified = true;
+						}
+
+						sps.Fumo = (Boolean)checkBoxFumo.IsChecked;
+
+						if (textBoxColesteroloTotale.Text != String.Empty)
+						{
+							// Convert.ToDecimal uses the current culture, so the decimal separator
+							// typed must match the system settings, for example "5,2" under
+							// Italian settings.
+							sps.ColesteroloTotale = Convert.ToDecimal(textBoxColesteroloTotale.Text);
+							sps.ColesteroloTotaleSpecified = true;
+						}
+
+						sps.TerapiaAntipertensivaInCorso = (Boolean)checkBoxTerapiaAntipertensivaInCorso.IsChecked;
+						sps.PrecedentiEventiCardiovascolari = (Boolean)checkBoxPrecedentiEventiCardiovascolari.IsChecked;
+						sps.CalcoloRCVCartaCuoreISS = textBlockCalcoloRCVCartaCuoreISS.Text;
+
+						if (textBoxPASistolicaSecondaMisurazione.Text != String.Empty)
+						{
+							sps.PASistolicaSecondaMisurazione = Convert.ToInt32(textBoxPASistolicaSecondaMisurazione.Text);
+							sps.PASistolicaSecondaMisurazioneSpecified = true;
+						}
+
+						if (textBoxPADiastolicaSecondaMisurazione.Text != String.Empty)
+						{
+							sps.PADiastolicaSecondaMisurazione = Convert.ToInt32(textBoxPADiastolicaSecondaMisurazione.Text);
+							sps.PADiastolicaSecondaMisurazioneSpecified = true;
+						}
+
+						if (textBoxColesteroloHDL.Text != String.Empty)
+						{
+							sps.ColesteroloHDL = Convert.ToDecimal(textBoxColesteroloHDL.Text);
+							sps.ColesteroloHDLSpecified = true;
+						}
+
+						sps.CalcoloRCVIndividualeCuoreISS = textBlockCalcoloRCVIndividualeCuoreISS.Text;
+						if (textBoxTrigliceridemia.Text != String.Empty)
+						{
+							sps.Trigliceridemia = Convert.ToDecimal(textBoxTrigliceridemia.Text);
+							sps.TrigliceridemiaSpecified = true;
+						}
+
+						// LDL, target, reduction and BMI come from computed text blocks, not text
+						// boxes, and are sent only when the calculation has produced a value.
+						if (textBlockColesteroloLDL.Text != String.Empty)
+						{
+							sps.ColesteroloLDL = Convert.ToDecimal(textBlockColesteroloLDL.Text);
+							sps.ColesteroloLDLSpecified = true;
+						}
+
+						sps.TerapiaIpocolesterolemizzante = (Boolean)checkBoxTerapiaIpocolesterolemizzante.IsChecked;
+						sps.LivelloRCVPreTrattamento = textBlockLivelloRCVPreTrattamento.Text;
+
+						if (textBoxLivelloLDLPreTrattamento.Text != String.Empty)
+						{
+							sps.LivelloLDLPreTrattamento = Convert.ToInt32(textBoxLivelloLDLPreTrattamento.Text);
+							sps.LivelloLDLPreTrattamentoSpecified = true;
+						}
+
+						if (textBlockTargetLDL.Text != String.Empty)
+						{
+							sps.TargetLDL = Convert.ToInt32(textBlockTargetLDL.Text);
+							sps.TargetLDLSpecified = true;
+						}
+
+						if (textBlockRiduzioneLDLTarget.Text != String.Empty)
+						{
+							sps.RiduzioneLDLTarget = Convert.ToDecimal(textBlockRiduzioneLDLTarget.Text);
+							sps.RiduzioneLDLTargetSpecified = true;
+						}
+
+						//campi aggiunti
+						if (textBoxPeso.Text != String.Empty)
+						{
+							sps.Peso = Convert.ToDecimal(textBoxPeso.Text);
+							sps.PesoSpecified = true;
+						}
+
+						if (textBoxAltezza.Text != String.Empty)
+						{
+							sps.Altezza = Convert.ToInt32(textBoxAltezza.Text);
+							sps.AltezzaSpecified = true;
+						}
+
+						if (textBlockBMI.Text != String.Empty)
+						{
+							sps.BMI = Convert.ToDecimal(textBlockBMI.Text);
+							sps.BMISpecified = true;
+						}
+
+						if (textBoxCirconferenzaAddome.Text != String.Empty)
+						{
+							sps.CirconferenzaAddome = Convert.ToDecimal(textBoxCirconferenzaAddome.Text);
+							sps.CirconferenzaAddomeSpecified = true;
+						}
+
+						sps.Sesso = comboBoxSesso.Text;
+						sps.DataVisita = date_visita;
+						sps.Report = CreaReport();
+						sps.Nome = textBoxNome.Text;
+						sps.Cognome = textBoxCognome.Text;
+						sps.CodiceFiscale = textBoxCodiceFiscale.Text;
+						sps.CodicePaziente = textBoxCodicePaziente.Text;
+						sps.Autore = textBoxAutore.Text;
+						QuadeMex_Singola.MessaggioSchedaSingolaBody body = new QuadeMex_Singola.MessaggioSchedaSingolaBody();
+						body.Item = new object[1];
+						// Only this assignment matters: the object[1] built just above is
+						// discarded and the body carries the single SchedaDislipidemie directly.
+						body.Item = sps;
+
+						// Turning off Expect100Continue makes the POST go out in one round trip
+						// instead of first waiting for an HTTP 100 reply from the server.
+						ServicePointManager.Expect100Continue = false;
+
+						processingControl.IsContentProcessing = true;
+						// The send is asynchronous: this method returns at once, and exceptions
+						// from the service surface in client_inviaSchedaSingolaCompleted, not in
+						// the catch below. The processing indicator must be reset there.
+						ws.inviaSchedaSingolaAsync(head, body);
+					}
+
+				}
+			}
+			catch (Exception eccezione)
+			{
+				if (eccezione.InnerException != null)
+					MessageBox.Show("Si è verificato un errore durante l'invio dei dati al server: " + eccezione.InnerException.Message + ")", "Attenzione");
+				else
+					MessageBox.Show("Si è verificato un errore durante l'invio dei dati al server: " + eccezione.Message + ")", "Attenzione");
+
+				//in caso di eccezione svuoto le credenziali
+				wsCredentials.wsUsername = string.Empty;
+				wsCredentials.wsPassword = string.Empty;
+				processingControl.IsContentProcessing = false;
+			}
+		}
+		#endregion
+	}
+}

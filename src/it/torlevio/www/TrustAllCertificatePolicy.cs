@@ -1,0 +1,16 @@
+using System.Net;
+using System.Security.Cryptography.X509Certificates;
+
+namespace Quick_Dislipidemie_2.it.torlevio.www
+{
+    public class TrustAllCertificatePolicy : ICertificatePolicy
+    {
+        public TrustAllCertificatePolicy()
+        { }
+
+        public bool CheckValidationResult(ServicePoint sp, X509Certificate cert, WebRequest req, int problem)
+        {
+            return problem == 0;
+        }
+    }
+}
