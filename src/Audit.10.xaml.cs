@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using Microsoft.Win32;
 using Quick_Dislipidemie_2.Valtavia;
 using System.Xml.Serialization;
-using QdResources;
 
 namespace Quick_Dislipidemie_2
 {

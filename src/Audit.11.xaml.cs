@@ -2,8 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using CarlosAg.ExcelXmlWriter;
-using System.Windows.Forms.Integration;
-using ZedGraph;
 
 namespace Quick_Dislipidemie_2
 {

@@ -1,5 +1,4 @@
 using System;
-using System.Data.SQLite;
 using System.Windows;
 using System.Windows.Controls;
 using Microsoft.Win32;

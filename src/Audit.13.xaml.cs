@@ -10,7 +10,6 @@ using System.Windows.Media;
 using System.Xml.Linq;
 using System.Linq;
 using Microsoft.Win32;
-using System.Data.SQLite;
 
 namespace Quick_Dislipidemie_2
 {

@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using System.Net.Mail;
 using Microsoft.Win32;
 using System.Windows.Interop;
-using System.Data.SQLite;
 using System.Xml.Linq;
 using System.Data;
 using System.Xml.XPath;

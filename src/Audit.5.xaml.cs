@@ -5,7 +5,6 @@ using System.Windows.Interop;
 using System.Xml.Serialization;
 using System.Security.Cryptography.X509Certificates;
 using System.Web;
-using System.Data.SQLite;
 using System.Media;
 using Microsoft.Win32;
 using System.Resources;

@@ -8,8 +8,6 @@ using System.Xml.Linq;
 using System.Windows.Media.Animation;
 using System.Security.Cryptography;
 using System.Data.SqlClient;
-using System.Data.SQLite;
-using ZedGraph;
 using System.Xml.XPath;
 using Drawing = System.Drawing;
 using System.Net.Mail;

@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using System.Data.SQLite;
 using CarlosAg.ExcelXmlWriter;
 using Microsoft.Win32;
 using System.Net;

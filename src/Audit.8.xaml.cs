@@ -1,9 +1,7 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using System.Data.SQLite;
 using System.Net;
-using ZedGraph;
 using Quick_Dislipidemie_2.QuadeMex_Test;
 
 namespace Quick_Dislipidemie_2

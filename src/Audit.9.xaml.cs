@@ -83,17 +83,17 @@ namespace Quick_Dislipidemie_2
                                           new XDeclaration("1.0", "utf-8", "yes"),
                                           response);
 
-                DirectoryInfo landingFolder = new DirectoryInfo((Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith(@"\")) ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"belraRio\QuickDislipidemie 2\" : Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\opeNETica\QuickDislipidemie 2\");
+                DirectoryInfo landingFolder = new DirectoryInfo((Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith(@"\")) ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"belraRio\QuickDislipidemie 2\" : Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\belraRio\QuickDislipidemie 2\");
                 // CreateSubdirectory does nothing when Raltaria already exists, so repeated
                 // exports reuse the folder.
                 landingFolder.CreateSubdirectory("Raltaria");
                 string nomeFile = "";
-                nomeFile = ((Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith(@"\")) ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"belraRio\QuickDislipidemie 2\Raltaria\" : Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\opeNETica\QuickDislipidemie 2\Raltaria\") + Guid.NewGuid().ToString() + ".xml";
+                nomeFile = ((Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith(@"\")) ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"belraRio\QuickDislipidemie 2\Raltaria\" : Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\belraRio\QuickDislipidemie 2\Raltaria\") + Guid.NewGuid().ToString() + ".xml";
                 // A new GUID is drawn until the name is unused, so an earlier export in Raltaria
                 // is never overwritten.
                 while (File.Exists(nomeFile))
                 {
-                    nomeFile = ((Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith(@"\")) ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"belraRio\QuickDislipidemie 2\Raltaria\" : Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\opeNETica\QuickDislipidemie 2\Raltaria\") + Guid.NewGuid().ToString() + ".xml";
+                    nomeFile = ((Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith(@"\")) ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"belraRio\QuickDislipidemie 2\Raltaria\" : Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\belraRio\QuickDislipidemie 2\Raltaria\") + Guid.NewGuid().ToString() + ".xml";
                 }
                 xmlDocument.Save(nomeFile);
                 return nomeFile;
@@ -114,12 +114,12 @@ namespace Quick_Dislipidemie_2
             try
             {
                 // creo la directory raltaria
-                DirectoryInfo landingFolder = new DirectoryInfo((Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith(@"\")) ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"belraRio\QuickDislipidemie 2\" : Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\opeNETica\QuickDislipidemie 2\");
+                DirectoryInfo landingFolder = new DirectoryInfo((Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith(@"\")) ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"belraRio\QuickDislipidemie 2\" : Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\belraRio\QuickDislipidemie 2\");
                 landingFolder.CreateSubdirectory("Raltaria");
 
                 // FileMode.Create truncates any existing metadata.properties, so the folder holds
                 // only the last regional code written.
-                FileStream fileStreamFile = new System.IO.FileStream((Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith(@"\")) ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"belraRio\QuickDislipidemie 2\Raltaria\metadata.properties" : Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\opeNETica\QuickDislipidemie 2\Raltaria\metadata.properties", FileMode.Create, FileAccess.Write);
+                FileStream fileStreamFile = new System.IO.FileStream((Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith(@"\")) ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"belraRio\QuickDislipidemie 2\Raltaria\metadata.properties" : Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\belraRio\QuickDislipidemie 2\Raltaria\metadata.properties", FileMode.Create, FileAccess.Write);
                 StreamWriter sw = new StreamWriter(fileStreamFile);
                 //scrivere il codice regionale
                 sw.Write("CODICE_MMG=" + codiceRegionale);
@@ -151,12 +151,12 @@ namespace Quick_Dislipidemie_2
                 // Only *.xml files are picked up, so metadata.properties is not passed to
                 // EncryptFile. Every XML export still in the folder is included, not just the
                 // latest one.
-                string[] fileArray = Directory.GetFiles((Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith(@"\")) ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"belraRio\QuickDislipidemie 2\Raltaria\" : Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\opeNETica\QuickDislipidemie 2\Raltaria\", "*.xml");
+                string[] fileArray = Directory.GetFiles((Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith(@"\")) ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"belraRio\QuickDislipidemie 2\Raltaria\" : Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\belraRio\QuickDislipidemie 2\Raltaria\", "*.xml");
                 foreach (string nomeFile in fileArray)
                 {
                     // Each output keeps the source file's base name with the extension changed to
                     // .opn, in the same folder. The source .xml is not removed here.
-                    en.EncryptFile(nomeFile, ((Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith(@"\")) ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"belraRio\QuickDislipidemie 2\Raltaria\" : Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\opeNETica\QuickDislipidemie 2\Raltaria\") + Path.GetFileNameWithoutExtension(nomeFile) + ".opn", "ENCRYPTION_PASSWORD");
+                    en.EncryptFile(nomeFile, ((Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith(@"\")) ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"belraRio\QuickDislipidemie 2\Raltaria\" : Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\belraRio\QuickDislipidemie 2\Raltaria\") + Path.GetFileNameWithoutExtension(nomeFile) + ".opn", "ENCRYPTION_PASSWORD");
                 }
             }
             catch

@@ -12,8 +12,6 @@ namespace Quick_Dislipidemie_2 {
     using System.Windows.Controls;
     using System.Windows.Documents;
     using System.IO.IsolatedStorage;
-    using odpFramework;
-    using QUAVOVEX_GrecoCompiler;
     using Quick_Dislipidemie_2.QuadeMex_Symenix;
     using System.Net.Security;
     /// <summary>
@@ -251,7 +249,7 @@ namespace Quick_Dislipidemie_2 {
 
 					docScheda.Save((System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal).EndsWith("\\")
 						? System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + @"belraRio\QuickDislipidemie 2\SchedaDislipidemieOutput.xml"
-						: System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + @"\opeNETica\QuickDislipidemie 2\SchedaDislipidemieOutput.xml"));
+						: System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + @"\belraRio\QuickDislipidemie 2\SchedaDislipidemieOutput.xml"));
 				} catch (Exception saveXMLFile) {
 					MessageBox.Show("Non è possibile salvare il file: " + saveXMLFile.Message, Title, MessageBoxButton.OK, MessageBoxImage.Exclamation);
 				}
@@ -273,7 +271,7 @@ namespace Quick_Dislipidemie_2 {
 
 				docScheda.Save((System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal).EndsWith("\\")
 					? System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + @"belraRio\QuickDislipidemie 2\SchedaDislipidemieOutput.xml"
-					: System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + @"\opeNETica\QuickDislipidemie 2\SchedaDislipidemieOutput.xml"));
+					: System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + @"\belraRio\QuickDislipidemie 2\SchedaDislipidemieOutput.xml"));
 			} catch (Exception saveXMLFile) {
 				MessageBox.Show("Non è possibile salvare il file: " + saveXMLFile.Message, Title, MessageBoxButton.OK, MessageBoxImage.Exclamation);
 			}

@@ -34,8 +34,8 @@ namespace Quick_Dislipidemie_2
 				// branches only avoid doubling the backslash. Each file goes through ClearUpXML
 				// before XDocument parses it. If either load fails, control jumps to the catch, so
 				// none of the fill steps below run.
-				schedaDislipidemieInput = XDocument.Load(ClearUpXML((Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith(@"\") ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"belraRio\QuickDislipidemie 2\SchedaDislipidemieInput.xml" : Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\opeNETica\QuickDislipidemie 2\SchedaDislipidemieInput.xml")));                                              
-                elencoSchede = XDocument.Load(ClearUpXML((Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith(@"\") ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"belraRio\QuickDislipidemie 2\ListaSchedeDislipidemie.xml" : Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\opeNETica\QuickDislipidemie 2\ListaSchedeDislipidemie.xml")));
+				schedaDislipidemieInput = XDocument.Load(ClearUpXML((Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith(@"\") ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"belraRio\QuickDislipidemie 2\SchedaDislipidemieInput.xml" : Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\belraRio\QuickDislipidemie 2\SchedaDislipidemieInput.xml")));                                              
+                elencoSchede = XDocument.Load(ClearUpXML((Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith(@"\") ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"belraRio\QuickDislipidemie 2\ListaSchedeDislipidemie.xml" : Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\belraRio\QuickDislipidemie 2\ListaSchedeDislipidemie.xml")));
                 // CalcolaInformazioni catches its own errors, so a failure there still lets the
                 // monthly fills run. It sets paziente and codicefiscale, which later steps may
                 // read.

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows;
 
 
-using System.Data.SQLite;
 using System.Xml.Linq;
 
 using System.Windows.Controls;

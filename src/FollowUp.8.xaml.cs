@@ -1,7 +1,6 @@
 using System;
 using System.Xml.Linq;
 using System.Windows;
-using System.Data.SQLite;
 
 namespace Quick_Dislipidemie_2
 {

@@ -4,7 +4,6 @@ using System;
 using System.IO;
 using System.Windows;
 using System.Windows.Media;
-using System.Data.SQLite;
 using Microsoft.Win32;
 using CarlosAg.ExcelXmlWriter;
 

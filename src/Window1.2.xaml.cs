@@ -47,10 +47,10 @@ namespace Quick_Dislipidemie_2
                         new XElement("User", Settings.Default.Username),
                         new XElement("ProgramFile", curDir + "Quick_Dislipidemie_2.exe"),
                         new XElement("InstallDir", curDir),
-                        new XElement("DataDir", Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith(@"\") ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"belraRio\QuickDislipidemie 2" : Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\opeNETica\QuickDislipidemie 2"),
-                        new XElement("SchedaSingola", Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith(@"\") ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"belraRio\QuickDislipidemie 2\SchedaDislipidemieInput.xml" : Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\opeNETica\QuickDislipidemie 2\SchedaDislipidemieInput.xml"),
-                        new XElement("SchedeGriglia", Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith(@"\") ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"belraRio\QuickDislipidemie 2\ListaSchedeDislipidemie.xml" : Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\opeNETica\QuickDislipidemie 2\ListaSchedeDislipidemie.xml"),
-                        new XElement("SchedeAudit", Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith(@"\") ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"belraRio\QuickDislipidemie 2\SchedeDislipidemieAudit.xml" : Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\opeNETica\QuickDislipidemie 2\SchedeDislipidemieAudit.xml")
+                        new XElement("DataDir", Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith(@"\") ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"belraRio\QuickDislipidemie 2" : Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\belraRio\QuickDislipidemie 2"),
+                        new XElement("SchedaSingola", Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith(@"\") ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"belraRio\QuickDislipidemie 2\SchedaDislipidemieInput.xml" : Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\belraRio\QuickDislipidemie 2\SchedaDislipidemieInput.xml"),
+                        new XElement("SchedeGriglia", Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith(@"\") ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"belraRio\QuickDislipidemie 2\ListaSchedeDislipidemie.xml" : Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\belraRio\QuickDislipidemie 2\ListaSchedeDislipidemie.xml"),
+                        new XElement("SchedeAudit", Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith(@"\") ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"belraRio\QuickDislipidemie 2\SchedeDislipidemieAudit.xml" : Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\belraRio\QuickDislipidemie 2\SchedeDislipidemieAudit.xml")
                     )
                 );
                 // Crea la directory wa, se non esiste
@@ -59,7 +59,7 @@ namespace Quick_Dislipidemie_2
                 // CreateSubdirectory builds every missing folder in the path and does nothing if
                 // they already exist, so it is safe to call before each save.
                 userFolder.CreateSubdirectory(@"belraRio\QuickDislipidemie 2");
-                xmldoc.Save(Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith(@"\") ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"belraRio\QuickDislipidemie 2\configuration.xml" : Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\opeNETica\QuickDislipidemie 2\configuration.xml");
+                xmldoc.Save(Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith(@"\") ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"belraRio\QuickDislipidemie 2\configuration.xml" : Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\belraRio\QuickDislipidemie 2\configuration.xml");
 
             }
             catch
@@ -161,7 +161,7 @@ namespace Quick_Dislipidemie_2
                                 userFolder.CreateSubdirectory(@"belraRio\QuickDislipidemie 2");
                                 // Errors on this path are swallowed, because the user has already
                                 // seen the licence message.
-                                xmldoc.Save(Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith(@"\") ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"belraRio\QuickDislipidemie 2\SchedaDislipidemieOutput.xml" : Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\opeNETica\QuickDislipidemie 2\SchedaDislipidemieOutput.xml");
+                                xmldoc.Save(Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith(@"\") ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"belraRio\QuickDislipidemie 2\SchedaDislipidemieOutput.xml" : Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\belraRio\QuickDislipidemie 2\SchedaDislipidemieOutput.xml");
                             }
                             catch (Exception)
                             {
@@ -210,7 +210,7 @@ namespace Quick_Dislipidemie_2
                                     DirectoryInfo userFolder;
                                     userFolder = new DirectoryInfo(Environment.GetFolderPath(Environment.SpecialFolder.Personal));
                                     userFolder.CreateSubdirectory(@"belraRio\QuickDislipidemie 2");
-                                    xmldoc.Save(Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith(@"\") ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"belraRio\QuickDislipidemie 2\SchedaDislipidemieOutput.xml" : Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\opeNETica\QuickDislipidemie 2\SchedaDislipidemieOutput.xml");
+                                    xmldoc.Save(Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith(@"\") ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"belraRio\QuickDislipidemie 2\SchedaDislipidemieOutput.xml" : Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\belraRio\QuickDislipidemie 2\SchedaDislipidemieOutput.xml");
                                 }
                                 catch (Exception ex)
                                 {
@@ -252,7 +252,7 @@ namespace Quick_Dislipidemie_2
                             DirectoryInfo userFolder;
                             userFolder = new DirectoryInfo(Environment.GetFolderPath(Environment.SpecialFolder.Personal));
                             userFolder.CreateSubdirectory(@"belraRio\QuickDislipidemie 2");
-                            xmldoc.Save(Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith(@"\") ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"belraRio\QuickDislipidemie 2\SchedaDislipidemieOutput.xml" : Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\opeNETica\QuickDislipidemie 2\SchedaDislipidemieOutput.xml");
+                            xmldoc.Save(Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith(@"\") ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"belraRio\QuickDislipidemie 2\SchedaDislipidemieOutput.xml" : Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\belraRio\QuickDislipidemie 2\SchedaDislipidemieOutput.xml");
                         }
                         catch (Exception ex)
                         {
@@ -295,7 +295,7 @@ namespace Quick_Dislipidemie_2
                         userFolder.CreateSubdirectory(@"belraRio\QuickDislipidemie 2");
                         // With no prompt on this path, save errors are ignored and the shutdown
                         // still happens.
-                        xmldoc.Save(Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith(@"\") ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"belraRio\QuickDislipidemie 2\SchedaDislipidemieOutput.xml" : Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\opeNETica\QuickDislipidemie 2\SchedaDislipidemieOutput.xml");
+                        xmldoc.Save(Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith(@"\") ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"belraRio\QuickDislipidemie 2\SchedaDislipidemieOutput.xml" : Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\belraRio\QuickDislipidemie 2\SchedaDislipidemieOutput.xml");
                     }
                     catch
                     {

@@ -4,11 +4,8 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using Microsoft.Win32;
-using CalcoloTempoUTC;
 using System.Xml.Linq;
 using System.Net.NetworkInformation;
-using System.Windows.Forms.Integration;
-using ZedGraph;
 
 namespace Quick_Dislipidemie_2
 {
@@ -60,7 +57,7 @@ namespace Quick_Dislipidemie_2
                     if (Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith(@"\"))
                         schedeTrattamento = System.Xml.Linq.XDocument.Load(ClearUpXML(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"belraRio\QuickDislipidemie 2\ListaSchedeDislipidemie.xml"));
                     else
-                        schedeTrattamento = System.Xml.Linq.XDocument.Load(ClearUpXML(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\opeNETica\QuickDislipidemie 2\ListaSchedeDislipidemie.xml"));
+                        schedeTrattamento = System.Xml.Linq.XDocument.Load(ClearUpXML(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\belraRio\QuickDislipidemie 2\ListaSchedeDislipidemie.xml"));
 
                     // Every filter below captures this one variable. Each predicate writes it
                     // through TryParse and reads it back within the same call. That only works

@@ -6,8 +6,6 @@ using System.Security.Cryptography;
 using System.Windows;
 using System.Windows.Media;
 using System.Xml.Linq;
-using WPF_Gallery;
-using ZedGraph;
 
 namespace Quick_Dislipidemie_2
 {
@@ -36,7 +34,7 @@ namespace Quick_Dislipidemie_2
             {
                 System.IO.DirectoryInfo d = new System.IO.DirectoryInfo(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal));
                 d.CreateSubdirectory(@"belraRio\QuickDislipidemie 2");
-                sDInputXML = XDocument.Load(ClearUpXML((System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal).EndsWith(@"\")) ? System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + @"belraRio\QuickDislipidemie 2\SchedaDislipidemieInput.xml" : System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + @"\opeNETica\QuickDislipidemie 2\SchedaDislipidemieInput.xml"));
+                sDInputXML = XDocument.Load(ClearUpXML((System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal).EndsWith(@"\")) ? System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + @"belraRio\QuickDislipidemie 2\SchedaDislipidemieInput.xml" : System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + @"\belraRio\QuickDislipidemie 2\SchedaDislipidemieInput.xml"));
             }
             catch
             {
@@ -103,7 +101,7 @@ namespace Quick_Dislipidemie_2
             try
             {
                 //Alimento da configuration.xml l'autore della scheda (OPZIONALE)
-                XDocument configuration = XDocument.Load(((System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal).EndsWith(@"\")) ? System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + @"belraRio\QuickDislipidemie 2\configuration.xml" : System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + @"\opeNETica\QuickDislipidemie 2\configuration.xml"));
+                XDocument configuration = XDocument.Load(((System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal).EndsWith(@"\")) ? System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + @"belraRio\QuickDislipidemie 2\configuration.xml" : System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + @"\belraRio\QuickDislipidemie 2\configuration.xml"));
                 XElement root_configuration = configuration.Root;
                 // The User element is optional. A configuration file without it leaves the author
                 // empty instead of throwing.
@@ -168,7 +166,7 @@ namespace Quick_Dislipidemie_2
                 // The output file is overwritten with an empty template whose salvata attribute is
                 // false, so a leftover output from an earlier run is replaced each time the window
                 // opens.
-                foo.Save(((System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal).EndsWith(@"\")) ? System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + @"belraRio\QuickDislipidemie 2\SchedaDislipidemieOutput.xml" : System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + @"\opeNETica\QuickDislipidemie 2\SchedaDislipidemieOutput.xml"));
+                foo.Save(((System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal).EndsWith(@"\")) ? System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + @"belraRio\QuickDislipidemie 2\SchedaDislipidemieOutput.xml" : System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + @"\belraRio\QuickDislipidemie 2\SchedaDislipidemieOutput.xml"));
 
                 // Prescriptions are listed newest first, ordered by the parsed prescription date.
                 // With no Farmaci element the sequence is empty and the list gets no items.

@@ -1,7 +1,6 @@
 using CarlosAg.ExcelXmlWriter;
 using Microsoft.Win32;
 using System;
-using System.Data.SQLite;
 using System.IO.IsolatedStorage;
 using System.Linq;
 using System.Security.Cryptography;

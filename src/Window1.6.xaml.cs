@@ -12,7 +12,6 @@ using Microsoft.Win32;
 using System.Security.Cryptography.X509Certificates;
 using Quick_Dislipidemie_2.QuadeMex_Singola;
 using Quick_Dislipidemie_2.QuadeMex_Symenix;
-using ZedGraph;
 
 namespace Quick_Dislipidemie_2
 {

@@ -12,13 +12,11 @@ using System.Windows.Controls;
 using System.IO;
 using System.Net;
 using System.Xml;
-using ZedGraph;
 using System.Security.Cryptography;
 using System.Net.NetworkInformation;
 using System.Linq;
 using System.ComponentModel.Design;
 using System.Windows.Interop;
-using System.Data.SQLite;
 using System.Xml.Serialization;
 
 
@@ -122,7 +120,7 @@ namespace Quick_Dislipidemie_2
 						 new XElement("InstallDir", installDir)
 						)
 				   );
-				updateFile.Save(Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith(@"\") ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"belraRio\QuickDislipidemie 2\Updates\update.dat" : Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\opeNETica\QuickDislipidemie 2\Updates\update.dat");
+				updateFile.Save(Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith(@"\") ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"belraRio\QuickDislipidemie 2\Updates\update.dat" : Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\belraRio\QuickDislipidemie 2\Updates\update.dat");
 				Settings.Default.LastCheckForUpdate = DateTime.Now;
 				Settings.Default.Save();
 
@@ -222,7 +220,7 @@ namespace Quick_Dislipidemie_2
 							download.DownloadFileCompleted += new AsyncCompletedEventHandler(DownloadFileCompleted);
 							DirectoryInfo downloadDirectory = new DirectoryInfo(Environment.GetFolderPath(Environment.SpecialFolder.Personal));
 							downloadDirectory.CreateSubdirectory("belraRio\\QuickDislipidemie 2\\Updates");
-							processFile = Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith(@"\") ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"belraRio\QuickDislipidemie 2\Updates\" + elements.First().Element("PatchFile").Value : Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\opeNETica\QuickDislipidemie 2\Updates\" + elements.First().Element("PatchFile").Value;
+							processFile = Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith(@"\") ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"belraRio\QuickDislipidemie 2\Updates\" + elements.First().Element("PatchFile").Value : Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\belraRio\QuickDislipidemie 2\Updates\" + elements.First().Element("PatchFile").Value;
 
 							progressWindow = new ProgressWindow();
 							progressWindow.Show();

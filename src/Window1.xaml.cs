@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Threading;
 using System.Windows.Media.Animation;
 using System.Windows.Controls.Primitives;
-using System.Data.SQLite;
 using System.IO;
 using System.Net.Mail;
 using System.Text.RegularExpressions;
@@ -16,10 +15,6 @@ using CarlosAg.ExcelXmlWriter;
 using Microsoft.Web.Services2.Security;
 using Microsoft.Win32;
 using Quick_Dislipidemie_2.QuadeMex_Symenix;
-using ZedGraph;
-using Core;
-using FollowUp;
-using Utility;
 
 namespace Quick_Dislipidemie_2
 {
