@@ -250,6 +250,7 @@ namespace Quick_Dislipidemie_2 {
 					docScheda.Save((System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal).EndsWith("\\")
 						? System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + @"belraRio\QuickDislipidemie 2\SchedaDislipidemieOutput.xml"
 						: System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + @"\belraRio\QuickDislipidemie 2\SchedaDislipidemieOutput.xml"));
+					schedaSalvata = true;
 				} catch (Exception saveXMLFile) {
 					MessageBox.Show("Non è possibile salvare il file: " + saveXMLFile.Message, Title, MessageBoxButton.OK, MessageBoxImage.Exclamation);
 				}

@@ -129,7 +129,8 @@ namespace Quick_Dislipidemie_2
             if (createdNew)
             {
                 // When the close comes from the menu there is no prompt. An empty record is
-                // written so the host reads an empty result rather than stale data.
+                // written so the host reads an empty result rather than stale data, unless Salva ed
+                // esci has just written the full record there.
                 if (!exitFromMenu)
                 {
                     messageBoxResult = MessageBox.Show("Vuoi salvare la scheda?\n\n[Sì] - La scheda verrà salvata;\n[No] - La scheda non verrà salvata;\n[Annulla] - Non chiudere il Quick.", "Attenzione", MessageBoxButton.YesNoCancel, MessageBoxImage.Question);
@@ -232,7 +233,7 @@ namespace Quick_Dislipidemie_2
                         // Se non è il primo avvio, fai tabula rasa con le directory contenenti le scansioni dei codici a barre
                         if (App.FirstRun == false)
                         {
-                            ClearVCODirectory();
+                            ClearRALNERIADirectory();
                             ClearBradedor1Directory();
                         }
 
@@ -268,7 +269,7 @@ namespace Quick_Dislipidemie_2
                         // Se non è il primo avvio, fai tabula rasa con le directory contenenti le scansioni dei codici a barre
                         if (App.FirstRun == false)
                         {
-                            ClearVCODirectory();
+                            ClearRALNERIADirectory();
                             ClearBradedor1Directory();
                         }
 
@@ -288,6 +289,7 @@ namespace Quick_Dislipidemie_2
                     // Crea struttura scheda vuota
                     xmldoc = CreaSchedaDislipidemieXMLVuota();
                     // Salva xml
+                    if (!schedaSalvata)
                     try
                     {
                         DirectoryInfo userFolder;
@@ -311,7 +313,7 @@ namespace Quick_Dislipidemie_2
                     // Se non è il primo avvio, fai tabula rasa con le directory contenenti le scansioni dei codici a barre
                     if (App.FirstRun == false)
                     {
-                        ClearVCODirectory();
+                        ClearRALNERIADirectory();
                         ClearBradedor1Directory();
                     }
 

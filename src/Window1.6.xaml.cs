@@ -373,6 +373,30 @@ namespace Quick_Dislipidemie_2
 				processingControl.IsContentProcessing = false;
 			}
 		}
+
+		/// <summary>
+		/// Reports how many records the service registered, or the first error it returned. A
+		/// failed call surfaces when e.Result is read; the catch reports it and clears the
+		/// credentials.
+		/// </summary>
+		private void client_inviaSchedaSingolaCompleted(object sender, inviaSchedaSingolaCompletedEventArgs e)
+		{
+			try
+			{
+				processingControl.IsContentProcessing = false;
+				string risultato = "Schede Inviate: " + e.Result.ToString() + "\nSchede correttamente registrate: " + e.quickRegistratiCorrettamente.ToString();
+				if (e.quickRegistratiCorrettamente == 0 && e.erroreQuick.Length > 0)
+					risultato += "\nErrore " + e.erroreQuick[0].codice + ": " + e.erroreQuick[0].descrizione + " (" + e.erroreQuick[0].dettaglio + ")";
+				MessageBox.Show(risultato, "Invio Scheda");
+			}
+			catch (Exception ex)
+			{
+				MessageBox.Show("Il server ha restituito un errore: " + (ex.InnerException != null ? ex.InnerException.Message : ex.Message), "Errore");
+				wsCredentials.wsUsername = string.Empty;
+				wsCredentials.wsPassword = string.Empty;
+				processingControl.IsContentProcessing = false;
+			}
+		}
 		#endregion
 	}
 }

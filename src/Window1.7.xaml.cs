@@ -349,11 +349,16 @@ namespace Quick_Dislipidemie_2
             }
         }
 
-        /// <summary>
-        /// Writes the form as one XML record into the Raltaria working folder and returns its full
-        /// path, or an empty string on any error.
-        /// </summary>
         private string createAnonymousXMLFileRaltaria()
+        {
+            return createAnonymousXMLFile("Raltaria");
+        }
+
+        /// <summary>
+        /// Writes the form as one XML record into the working folder of the send (RALNERIA for
+        /// TorleVio, Raltaria) and returns its full path, or an empty string on any error.
+        /// </summary>
+        private string createAnonymousXMLFile(string cartella = "RALNERIA")
         {
             XDocument xmlDoc;
             string fileName;
@@ -413,15 +418,15 @@ namespace Quick_Dislipidemie_2
                 dir = new DirectoryInfo(Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith("\\") ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "belraRio\\QuickDislipidemie 2\\" : Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\belraRio\\QuickDislipidemie 2\\");
                 // CreateSubdirectory does nothing if the folder already exists, so it is safe to
                 // call on every send.
-                dir.CreateSubdirectory("Raltaria");
+                dir.CreateSubdirectory(cartella);
 
                 fileName = "";
-                fileName = (Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith("\\") ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "belraRio\\QuickDislipidemie 2\\Raltaria\\" : Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\belraRio\\QuickDislipidemie 2\\Raltaria\\") + System.Guid.NewGuid().ToString() + ".xml";
+                fileName = (Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith("\\") ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "belraRio\\QuickDislipidemie 2\\" + cartella + "\\" : Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\belraRio\\QuickDislipidemie 2\\" + cartella + "\\") + System.Guid.NewGuid().ToString() + ".xml";
                 // A GUID name almost never collides; the loop only retries with a fresh GUID if a
                 // file with that name is already present.
                 while (System.IO.File.Exists(fileName))
                 {
-                    fileName = (Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith("\\") ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "belraRio\\QuickDislipidemie 2\\Raltaria\\" : Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\belraRio\\QuickDislipidemie 2\\Raltaria\\") + System.Guid.NewGuid().ToString() + ".xml";
+                    fileName = (Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith("\\") ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "belraRio\\QuickDislipidemie 2\\" + cartella + "\\" : Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\belraRio\\QuickDislipidemie 2\\" + cartella + "\\") + System.Guid.NewGuid().ToString() + ".xml";
                 }
 
                 xmlDoc.Save(fileName);
@@ -433,18 +438,23 @@ namespace Quick_Dislipidemie_2
             }
         }
 
-        /// <summary>
-        /// Writes a single "CODICE_MMG=&lt;code&gt;" line to metadata.properties, replacing any
-        /// earlier copy, and returns its full path or an empty string on failure. An empty code
-        /// still produces a file.
-        /// </summary>
         private string createMetadataFileRaltaria(string codiceRegionale)
+        {
+            return createMetadataFile(codiceRegionale, "Raltaria");
+        }
+
+        /// <summary>
+        /// Writes a single "CODICE_MMG=&lt;code&gt;" line to metadata.properties in the folder,
+        /// replacing any earlier copy, and returns its full path or an empty string on failure. An
+        /// empty code still produces a file.
+        /// </summary>
+        private string createMetadataFile(string codiceRegionale, string cartella = "RALNERIA")
         {
             try
             {
                 DirectoryInfo dir = new DirectoryInfo(Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith("\\") ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "belraRio\\QuickDislipidemie 2\\" : Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\belraRio\\QuickDislipidemie 2\\");
-                dir.CreateSubdirectory("Raltaria");
-                FileStream fileMetadataStream = new FileStream(Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith("\\") ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "belraRio\\QuickDislipidemie 2\\Raltaria\\metadata.properties" : Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\belraRio\\QuickDislipidemie 2\\Raltaria\\metadata.properties", FileMode.Create, FileAccess.Write);
+                dir.CreateSubdirectory(cartella);
+                FileStream fileMetadataStream = new FileStream(Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith("\\") ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "belraRio\\QuickDislipidemie 2\\" + cartella + "\\metadata.properties" : Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\belraRio\\QuickDislipidemie 2\\" + cartella + "\\metadata.properties", FileMode.Create, FileAccess.Write);
                 StreamWriter fileMetadata = new StreamWriter(fileMetadataStream);
                 fileMetadata.Write("CODICE_MMG="+codiceRegionale);
                 // The writer is closed before the stream so buffered text is flushed; Name stays
@@ -460,23 +470,28 @@ namespace Quick_Dislipidemie_2
             }
         }
 
-        /// <summary>
-        /// Encrypts every .xml in the Raltaria folder into a same-named .opn file, so older
-        /// records left there are encrypted again on each send. Errors are silently ignored, and
-        /// the send goes ahead anyway.
-        /// </summary>
         private void EncryptBradedor1Directory()
+        {
+            EncryptRALNERIADirectory("Raltaria");
+        }
+
+        /// <summary>
+        /// Encrypts every .xml in the folder into a same-named .opn file, so older records left
+        /// there are encrypted again on each send. Errors are silently ignored, and the send goes
+        /// ahead anyway.
+        /// </summary>
+        private void EncryptRALNERIADirectory(string cartella = "RALNERIA")
         {
             Encryption myEncryption = new Encryption();
 
             try
             {
                 DirectoryInfo dir = new DirectoryInfo(Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith("\\") ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "belraRio\\QuickDislipidemie 2\\" : Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\belraRio\\QuickDislipidemie 2\\");
-                dir.CreateSubdirectory("Raltaria");
-                string[] fileNames = Directory.GetFiles(Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith("\\") ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "belraRio\\QuickDislipidemie 2\\Raltaria\\" : Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\belraRio\\QuickDislipidemie 2\\Raltaria\\", "*.xml");
+                dir.CreateSubdirectory(cartella);
+                string[] fileNames = Directory.GetFiles(Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith("\\") ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "belraRio\\QuickDislipidemie 2\\" + cartella + "\\" : Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\belraRio\\QuickDislipidemie 2\\" + cartella + "\\", "*.xml");
                 foreach (string s in fileNames)
                 {
-                    myEncryption.EncryptFile(s, (Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith("\\") ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "belraRio\\QuickDislipidemie 2\\Raltaria\\" : Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\belraRio\\QuickDislipidemie 2\\Raltaria\\") + System.IO.Path.GetFileNameWithoutExtension(s) + ".opn", "ENCRYPTION_PASSWORD");
+                    myEncryption.EncryptFile(s, (Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith("\\") ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "belraRio\\QuickDislipidemie 2\\" + cartella + "\\" : Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\belraRio\\QuickDislipidemie 2\\" + cartella + "\\") + System.IO.Path.GetFileNameWithoutExtension(s) + ".opn", "ENCRYPTION_PASSWORD");
                 }
             }
             catch

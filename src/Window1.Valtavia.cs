@@ -108,6 +108,7 @@ namespace Quick_Dislipidemie_2
         /// <param name="e">The <see cref="RoutedEventArgs"/> instance containing the event data.</param>
         private void menuItemSpedisciSchedaDislipidemieValtavia_Click(object sender, RoutedEventArgs e)
         {
+            SpedisciSchedaDislipidemieValtavia(Quick_Dislipidemie_2.Properties.Settings.Default.Quick_Dislipidemie_2_Valtavia_SetDislipidemie);
         }
 
         /// <summary>
@@ -116,6 +117,15 @@ namespace Quick_Dislipidemie_2
         /// <param name="sender">The source of the event.</param>
         /// <param name="e">The <see cref="RoutedEventArgs"/> instance containing the event data.</param>
         private void menuItemSpedisciSchedaDislipidemieValtaviaTest_Click(object sender, RoutedEventArgs e)
+        {
+            SpedisciSchedaDislipidemieValtavia("http://203.0.113.10/webservices_server_dislipidemie.php");
+        }
+
+        /// <summary>
+        /// Checks the form, asks for the credentials and the confirmation, then sends the record to
+        /// the Valtavia service at the given address.
+        /// </summary>
+        private void SpedisciSchedaDislipidemieValtavia(string url)
         {
             bool PassedCheck = false;
             try
@@ -158,7 +168,7 @@ namespace Quick_Dislipidemie_2
                             if (PassedCheck)
                             {
                                 SetDislipidemie serv = new SetDislipidemie();
-                                serv.Url = "http://203.0.113.10/webservices_server_dislipidemie.php";
+                                serv.Url = url;
                                 serv.UserAgent = "belraRio srl";
                                 serv.CallSetDislipidemieCompleted += new CallSetDislipidemieCompletedEventHandler(Valtavia_CallSetDislipidemieCompleted);
                                 // Il WebService è mal realizzato poichè afferma che dopo ogni richiesta chiude la 

@@ -30,6 +30,7 @@ namespace Quick_Dislipidemie_2
         private string firstCognome="";
         private string firstCodiceFiscale="";
         private bool exitFromMenu;
+        private bool schedaSalvata;
         public Window1()
         {
             InitializeComponent();
