@@ -18,10 +18,15 @@ namespace Quick_Dislipidemie_2
         /// La scheda (o un altro documento XML): una riga per ogni valore, con il nome dell'elemento
         /// diviso in parole ("ColesteroloTotale" diventa "Colesterolo Totale").
         /// </summary>
-        public StampaMaschera(XDocument documentoXML) : this(documentoXML.Root.Name.LocalName)
+        public StampaMaschera(XDocument documentoXML) : this(Parole(documentoXML.Root.Name.LocalName))
         {
             AggiungiTabella(new[] { "Voce", "Valore" },
-                documentoXML.Root.Descendants().Where(x => !x.HasElements).Select(x => new[] { Regex.Replace(x.Name.LocalName, "(?<=[a-z])(?=[A-Z])", " "), x.Value }));
+                documentoXML.Root.Descendants().Where(x => !x.HasElements).Select(x => new[] { Parole(x.Name.LocalName), x.Value }));
+        }
+
+        private static string Parole(string nome)
+        {
+            return Regex.Replace(nome, "(?<=[a-z])(?=[A-Z])", " ");
         }
 
         protected StampaMaschera(string titolo)
