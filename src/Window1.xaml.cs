@@ -12,7 +12,6 @@ using System.Threading;
 using System.Xml;
 using System.Xml.XPath;
 using CarlosAg.ExcelXmlWriter;
-using Microsoft.Web.Services2.Security;
 using Microsoft.Win32;
 using Quick_Dislipidemie_2.QuadeMex_Symenix;
 

@@ -150,6 +150,9 @@ namespace Quick_Dislipidemie_2.Valtavia {
         }
     }
     
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.3053")]
+    public delegate void CallSetDislipidemieCompletedEventHandler(object sender, CallSetDislipidemieCompletedEventArgs e);
+    
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.3053")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
