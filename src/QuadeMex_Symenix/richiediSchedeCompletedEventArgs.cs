@@ -8,6 +8,9 @@ using System.Xml.Serialization;
 namespace Quick_Dislipidemie_2.QuadeMex_Symenix
 {
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.3053")]
+public delegate void richiediSchedeCompletedEventHandler(object sender, richiediSchedeCompletedEventArgs e);
+
+[System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.3053")]
 [System.Diagnostics.DebuggerStepThroughAttribute()]
 [System.ComponentModel.DesignerCategoryAttribute("code")]
 public class richiediSchedeCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {

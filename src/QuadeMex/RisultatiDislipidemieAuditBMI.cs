@@ -1,4 +1,4 @@
-namespace Quick_Dislipidemie_2.QuadeMex_Singola {
+namespace Quick_Dislipidemie_2.QuadeMex {
     using System.Xml.Serialization;
 
     /// <remarks/>

@@ -1,4 +1,4 @@
-namespace Quick_Dislipidemie_2.QuadeMex {
+namespace Quick_Dislipidemie_2.QuadeMex_Test {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "2.0.50727.1434")]
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
@@ -534,4 +534,14 @@ namespace Quick_Dislipidemie_2.QuadeMex {
             set { this.numeroPazientiAlmeno1RegistrazionePaO2EGAField = value; }
         }
     }
+
+    // The other parts of RisultatiBPCOAudit: the program sends no BPCO audit, so they hold nothing.
+    public class RisultatiBPCOAuditEtaSesso { }
+    public class RisultatiBPCOAuditFumo { }
+    public class RisultatiBPCOAuditEsposizione { }
+    public class RisultatiBPCOAuditBMI { }
+    public class RisultatiBPCOAuditStadiazione { }
+    public class RisultatiBPCOAuditStadiazioneTerapia { }
+    public class RisultatiBPCOAuditComplianceTerapia { }
+    public class RisultatiBPCOAuditRischioBPCO { }
 }
