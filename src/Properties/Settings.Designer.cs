@@ -152,7 +152,7 @@ namespace Quick_Dislipidemie_2.Properties {
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://localhost/quick-test/services/Quick")]
         public string Quick_Dislipidemie_2_QuadeMex_Test_Quick {
             get {
                 return ((string)(this["Quick_Dislipidemie_2_QuadeMex_Test_Quick"]));
@@ -162,7 +162,7 @@ namespace Quick_Dislipidemie_2.Properties {
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://localhost/quick/services/Quick")]
         public string Quick_Dislipidemie_2_QuadeMex_Symenix_Quick {
             get {
                 return ((string)(this["Quick_Dislipidemie_2_QuadeMex_Symenix_Quick"]));
@@ -172,7 +172,7 @@ namespace Quick_Dislipidemie_2.Properties {
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://localhost/DocWS/services/DMSDoc")]
         public string Quick_Dislipidemie_2_Raltaria_DMSDocService {
             get {
                 return ((string)(this["Quick_Dislipidemie_2_Raltaria_DMSDocService"]));
@@ -182,7 +182,7 @@ namespace Quick_Dislipidemie_2.Properties {
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://localhost/dms/services/DMSDoc")]
         public string Quick_Dislipidemie_2_it_torlevio_www_DMSDocService {
             get {
                 return ((string)(this["Quick_Dislipidemie_2_it_torlevio_www_DMSDocService"]));
@@ -202,7 +202,7 @@ namespace Quick_Dislipidemie_2.Properties {
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://localhost/quick/services/Quick")]
         public string Quick_Dislipidemie_2_QuadeMex_Quick {
             get {
                 return ((string)(this["Quick_Dislipidemie_2_QuadeMex_Quick"]));
@@ -212,7 +212,7 @@ namespace Quick_Dislipidemie_2.Properties {
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://localhost/quick/services/Quick")]
         public string Quick_Dislipidemie_2_QuadeMex_Singola_QuickSingola {
             get {
                 return ((string)(this["Quick_Dislipidemie_2_QuadeMex_Singola_QuickSingola"]));
