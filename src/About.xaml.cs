@@ -19,7 +19,7 @@ namespace Quick_Dislipidemie_2 {
             this.labelVersione.Content = version.ToString();
             this.labelManufacturer.Content = "belraRio s.r.l.";
             this.labelLicense.Content = "Prodotto concesso in licenza a:";
-            this.labelUsername.Content = Properties.Settings.Default.Username;
+            this.labelUsername.Content = Properties.Settings.Default.CompleteName;
             this.labelRightsReserved.Content = "Tutti i diritti riservati";
             // The end year comes from the system clock each time the window is built.
             this.labelCopyright.Content = "Copyright 2000-" + DateTime.Now.Year.ToString() + " - belraRio s.r.l.";

@@ -153,5 +153,12 @@ namespace Quick_Dislipidemie_2 {
         /// later checks on this same instance see.
         /// </summary>
         public List<UtenteRaltaria> Utenti { get { return utenti; } }
+
+        /// <summary>
+        /// True when one entry holds both this username and this code (ordinal comparison).
+        /// </summary>
+        public bool Contiene(string username, string codice) {
+            return utenti.Exists(u => u.Username == username && u.Codice == codice);
+        }
     }
 }

@@ -44,7 +44,7 @@ namespace Quick_Dislipidemie_2
                         new XElement("Product", "QuickDislipidemie 2"),
                         new XElement("Publisher", "belraRio s.r.l."),
                         new XElement("Version", version.ToString()),
-                        new XElement("User", Settings.Default.Username),
+                        new XElement("User", Settings.Default.CompleteName),
                         new XElement("ProgramFile", curDir + "Quick_Dislipidemie_2.exe"),
                         new XElement("InstallDir", curDir),
                         new XElement("DataDir", Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith(@"\") ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"belraRio\QuickDislipidemie 2" : Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\belraRio\QuickDislipidemie 2"),
