@@ -125,6 +125,28 @@ namespace Quick_Dislipidemie_2
             return schemaRisultatiXML;
         }
         /// <summary>
+        /// Saves the audit summary built by CreaRisultatiAuditXML to an XML file chosen by the user.
+        /// </summary>
+        private void menuItemSalvaRisultati_Click(object sender, RoutedEventArgs e)
+        {
+            Microsoft.Win32.SaveFileDialog dlg = new Microsoft.Win32.SaveFileDialog();
+            dlg.Filter = "Risultati Audit Dislipidemie (*.xml)|*.xml";
+            dlg.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+            dlg.FileName = "RisultatiAuditDislipidemie.xml";
+
+            if (dlg.ShowDialog() == true)
+            {
+                try
+                {
+                    CreaRisultatiAuditXML().Save(dlg.FileName);
+                }
+                catch (Exception msg)
+                {
+                    MessageBox.Show("Non è possibile salvare il file: " + msg.Message, Title, MessageBoxButton.OK, MessageBoxImage.Warning);
+                }
+            }
+        }
+        /// <summary>
         /// Opens the print preview for the audit summary. At most one preview is meant to exist per
         /// Audit window, so an existing one is brought back instead of a second being created.
         /// </summary>

@@ -91,7 +91,7 @@ namespace Quick_Dislipidemie_2
                         new XElement("Diabete", paziente.Diabete),
                         new XElement("TerapiaIpocolesterolemizzante", paziente.TerapiaIpocolesterolemizzante.ToString()),
                         new XElement("NomePrescrizione", paziente.TerapiaInCorso),
-                        new XElement("EventiCVNota13", paziente.EventiCV.ToString()),
+                        new XElement("EventiCVNota13", paziente.Coronopatia.ToString()),
                         new XElement("ColesteroloLDL", paziente.ColesteroloLDLString),
                         new XElement("ColesteroloHDL", paziente.ColesteroloHDLString),
                         new XElement("Trigliceridemia", paziente.TrigliceridemiaString),

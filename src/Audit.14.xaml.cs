@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Drawing.Printing;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
@@ -514,11 +513,7 @@ namespace Quick_Dislipidemie_2
         {
             try
             {
-                // These bands for treated patients are open below and closed above, the reverse of
-                // the untreated LDL bands. A value of exactly 160 is therefore not listed here but
-                // in the 130-160 band, and 130 goes to 100-130. Moving a boundary here changes the
-                // counts compared with the other LDL screens.
-                RefreshGridAssistiti(sender, listAssistitiIpocolesterolemizzanti.Where(scheda => scheda.ColesteroloLDL > 160).ToList());
+                RefreshGridAssistiti(sender, listAssistitiIpocolesterolemizzanti.Where(scheda => scheda.ColesteroloLDL >= 160).ToList());
             }
             catch
             {
@@ -530,9 +525,7 @@ namespace Quick_Dislipidemie_2
         {
             try
             {
-                // This band covers 130 to 160 with 130 excluded and 160 included. For example, 160
-                // is listed here and 130 is not.
-                RefreshGridAssistiti(sender, listAssistitiIpocolesterolemizzanti.Where(scheda => scheda.ColesteroloLDL <= 160 && scheda.ColesteroloLDL > 130).ToList());
+                RefreshGridAssistiti(sender, listAssistitiIpocolesterolemizzanti.Where(scheda => scheda.ColesteroloLDL < 160 && scheda.ColesteroloLDL >= 130).ToList());
             }
             catch
             {
@@ -544,7 +537,7 @@ namespace Quick_Dislipidemie_2
         {
             try
             {
-                RefreshGridAssistiti(sender, listAssistitiIpocolesterolemizzanti.Where(scheda => scheda.ColesteroloLDL <= 130 && scheda.ColesteroloLDL > 100).ToList());
+                RefreshGridAssistiti(sender, listAssistitiIpocolesterolemizzanti.Where(scheda => scheda.ColesteroloLDL < 130 && scheda.ColesteroloLDL >= 100).ToList());
             }
             catch
             {
@@ -556,7 +549,7 @@ namespace Quick_Dislipidemie_2
         {
             try
             {
-                RefreshGridAssistiti(sender, listAssistitiIpocolesterolemizzanti.Where(scheda => scheda.ColesteroloLDL <= 100 && scheda.ColesteroloLDL > 70).ToList());
+                RefreshGridAssistiti(sender, listAssistitiIpocolesterolemizzanti.Where(scheda => scheda.ColesteroloLDL < 100 && scheda.ColesteroloLDL >= 70).ToList());
             }
             catch
             {
@@ -568,8 +561,7 @@ namespace Quick_Dislipidemie_2
         {
             try
             {
-                // This includes exactly 70, which the 70-100 band excludes.
-                RefreshGridAssistiti(sender, listAssistitiIpocolesterolemizzanti.Where(scheda => scheda.ColesteroloLDL <= 70).ToList());
+                RefreshGridAssistiti(sender, listAssistitiIpocolesterolemizzanti.Where(scheda => scheda.ColesteroloLDL < 70).ToList());
             }
             catch
             {

@@ -412,6 +412,12 @@ namespace Quick_Dislipidemie_2
             listView = new ListView();
             listView.SetBinding(ItemsControl.ItemsSourceProperty, new Binding());
             listView.AddHandler(ButtonBase.ClickEvent, new RoutedEventHandler(GridViewColumnHeaderClickedHandler));
+            GridView gridViewSchede = new GridView();
+            foreach (string intestazione in new string[] { "Cognome", "Nome", "Codice Paziente", "Data Visita", "Autore", "Età", "Sesso" })
+            {
+                gridViewSchede.Columns.Add(new GridViewColumn { Header = intestazione, DisplayMemberBinding = new Binding(intestazione.Replace(" ", String.Empty)) });
+            }
+            listView.View = gridViewSchede;
             Grid.SetColumn(listView, 2);
             gridPrincipale.Children.Add(listView);
 

@@ -8,7 +8,6 @@ using System.Web.Services.Description;
 using System.Text.RegularExpressions;
 using System.IO;
 using System.ComponentModel;
-using WForms = System.Windows.Forms;
 using CarlosAg.ExcelXmlWriter;
 using System.Xml;
 

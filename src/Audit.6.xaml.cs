@@ -9,7 +9,6 @@ using System.Windows.Media.Animation;
 using System.Security.Cryptography;
 using System.Data.SqlClient;
 using System.Xml.XPath;
-using Drawing = System.Drawing;
 using System.Net.Mail;
 using Quick_Dislipidemie_2.QuadeMex;
 using Quick_Dislipidemie_2.QuadeMex_Test;
@@ -230,7 +229,7 @@ namespace Quick_Dislipidemie_2
                             // Any other value throws and stops the whole send.
                             messaggio.Diabete = Convert.ToBoolean(scheda.Diabete);
                             messaggio.DislipidemiaFamiliare = Convert.ToBoolean(scheda.DislipidemiaFamiliare);
-                            messaggio.EventiCVNota13 = scheda.EventiCV;
+                            messaggio.EventiCVNota13 = scheda.Coronopatia;
                             messaggio.PregressoInfarto = Convert.ToBoolean(scheda.PregressoInfartoEventiCVNota13);
                             messaggio.IperlipidemiaFarmacologica = Convert.ToBoolean(scheda.IperlipidemiaFarmacologica);
                             messaggio.IperlipidemiaIRC = Convert.ToBoolean(scheda.IperlipidemiaIRC);
@@ -474,7 +473,7 @@ namespace Quick_Dislipidemie_2
                             messaggio.versione = "1.0";
                             messaggio.Diabete = Convert.ToBoolean(scheda.Diabete);
                             messaggio.DislipidemiaFamiliare = Convert.ToBoolean(scheda.DislipidemiaFamiliare);
-                            messaggio.EventiCVNota13 = scheda.EventiCV;
+                            messaggio.EventiCVNota13 = scheda.Coronopatia;
                             messaggio.PregressoInfarto = Convert.ToBoolean(scheda.PregressoInfartoEventiCVNota13);
                             messaggio.IperlipidemiaFarmacologica = Convert.ToBoolean(scheda.IperlipidemiaFarmacologica);
                             messaggio.IperlipidemiaIRC = Convert.ToBoolean(scheda.IperlipidemiaIRC);

@@ -46,7 +46,7 @@ namespace Quick_Dislipidemie_2
                      new XElement("Diabete", scheda.Diabete),
                      new XElement("TerapiaIpocolesterolemizzante", scheda.TerapiaIpocolesterolemizzante.ToString()),
                      new XElement("NomePrescrizione", scheda.TerapiaInCorso),
-                     new XElement("EventiCVNota13", scheda.EventiCV.ToString()),
+                     new XElement("EventiCVNota13", scheda.Coronopatia.ToString()),
                      new XElement("ColesteroloLDL", scheda.ColesteroloLDLString),
                      new XElement("ColesteroloHDL", scheda.ColesteroloHDLString),
                      new XElement("Trigliceridemia", scheda.TrigliceridemiaString),
@@ -164,6 +164,88 @@ namespace Quick_Dislipidemie_2
 
             }
         }
+
+        private void menuItemSpedisciSchedeAuditTorleVio_Click(object sender, RoutedEventArgs e)
+        {
+            var docService = new Quick_Dislipidemie_2.it.torlevio.www.DMSDocService();
+            docService.Url = "https://records-a.example/ws/services/DMSDoc";
+            docService.insertProtoInEteroCompleted += (s, esito) => InvioSchedeAuditDMSCompleted(() => esito.Result);
+            InviaSchedeAuditDMS(new Credentials_TorleVio(), docService, "torlevio.p12", docService.insertProtoInEteroAsync);
+        }
+
+        private void menuItemSpedisciSchedeAuditTorleVioRaltaria_Click(object sender, RoutedEventArgs e)
+        {
+            var docService = new Quick_Dislipidemie_2.Raltaria.DMSDocService();
+            docService.Url = "https://records-b.example/ws/services/DMSDoc";
+            docService.insertProtoInEteroCompleted += (s, esito) => InvioSchedeAuditDMSCompleted(() => esito.Result);
+            InviaSchedeAuditDMS(new Credentials_Raltaria(), docService, "belrario.p12", docService.insertProtoInEteroAsync);
+        }
+
+        /// <summary>
+        /// Sends the audit records to a document service as Window1 sends one record: after the
+        /// login, the anonymous records and the metadata are written to the Raltaria folder, the
+        /// folder is encrypted, and both files go out as DIME attachments of insertProtoInEtero.
+        /// </summary>
+        private void InviaSchedeAuditDMS(Window credenziali, Microsoft.Web.Services2.WebServicesClientProtocol docService, string certificato, Action<string, string, string, string, string[]> insertProtoInEteroAsync)
+        {
+            try
+            {
+                if (credenziali.ShowDialog() == true)
+                {
+                    docService.ClientCertificates.Add(new System.Security.Cryptography.X509Certificates.X509Certificate2(AppDomain.CurrentDomain.BaseDirectory + certificato, "CERTIFICATE_PASSWORD"));
+                    docService.UserAgent = "belraRio srl";
+                    System.Net.ServicePointManager.Expect100Continue = false;
+                    processingControl.IsContentProcessing = true;
+
+                    string xmlFileFullPath = createAnonymousXMLFileRaltaria();
+                    string metadataFileFullPath = createMetadataFileRaltaria(wsCredentials.wsCodiceMMG);
+                    EncryptBradedor1Directory();
+
+                    if (xmlFileFullPath != "" && metadataFileFullPath != "")
+                    {
+                        docService.RequestSoapContext.Attachments.Add(new Microsoft.Web.Services2.Dime.DimeAttachment("text/xml", Microsoft.Web.Services2.Dime.TypeFormat.MediaType, xmlFileFullPath));
+                        docService.RequestSoapContext.Attachments.Add(new Microsoft.Web.Services2.Dime.DimeAttachment("text/xml", Microsoft.Web.Services2.Dime.TypeFormat.MediaType, metadataFileFullPath));
+                        insertProtoInEteroAsync("CLASS_025", null, null, Path.GetFileName(xmlFileFullPath), new string[] { "metadata.properties" });
+                    }
+                    else
+                    {
+                        MessageBox.Show("Non è stato possibile creare i file necessari all'invio. Contattare il supporto tecnico belraRio.", "Invio Schede Audit");
+                        processingControl.IsContentProcessing = false;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Errore alla richiesta: " + ex.Message, "Errore");
+                wsCredentials.wsUsername = string.Empty;
+                wsCredentials.wsCodiceMMG = string.Empty;
+                processingControl.IsContentProcessing = false;
+            }
+        }
+
+        /// <summary>
+        /// Reads the ExitCode of the service reply: only "0" means the records were received.
+        /// </summary>
+        private void InvioSchedeAuditDMSCompleted(Func<string> risultato)
+        {
+            try
+            {
+                System.Xml.XmlDocument x = new System.Xml.XmlDocument();
+                x.XmlResolver = null;
+                x.LoadXml(risultato());
+                if (x.GetElementsByTagName("ExitCode").Item(0).InnerXml == "0")
+                    MessageBox.Show("Risultato: le schede sono state correttamente inviate.", "Invio Schede Audit");
+                else
+                    MessageBox.Show("Risultato: non è stato possibile inviare le schede.", "Invio Schede Audit");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Errore in completamento richiesta: " + (ex.InnerException != null ? ex.InnerException.Message : ex.Message), "Errore");
+                wsCredentials.wsUsername = string.Empty;
+                wsCredentials.wsCodiceMMG = string.Empty;
+            }
+            processingControl.IsContentProcessing = false;
+        }
         /*  end Bradedor*/
 
         /*  inizio codice daldevo 3 per export dati */
@@ -224,7 +306,7 @@ namespace Quick_Dislipidemie_2
                                                         "\nCalcolo RCV (Individuale Cuore ISS): "+scheda.RCVIndividualeString+
                                                         "\nDiabete: "+scheda.Diabete+
                                                         "\nPrecedenti Eventi CV: "+scheda.PrecedentiEventiCardiovascolari.ToString()+
-                                                        "\nCoronaropatia Ictus Arteriopatia: "+scheda.EventiCV.ToString()+
+                                                        "\nCoronaropatia Ictus Arteriopatia: "+scheda.Coronopatia.ToString()+
                                                         "\nPregresso Infarto: "+scheda.PregressoInfartoEventiCVNota13+
                                                         "\nDislipidemia Familiare: "+scheda.DislipidemiaFamiliare+
                                                         "\nIperlipidemia Farmacologica: "+scheda.IperlipidemiaFarmacologica+
@@ -325,7 +407,7 @@ namespace Quick_Dislipidemie_2
                      new XElement("Diabete", scheda.Diabete),
                      new XElement("TerapiaIpocolesterolemizzante", scheda.TerapiaIpocolesterolemizzante.ToString()),
                      new XElement("NomePrescrizione", scheda.TerapiaInCorso),
-                     new XElement("EventiCVNota13", scheda.EventiCV.ToString()),
+                     new XElement("EventiCVNota13", scheda.Coronopatia.ToString()),
                      new XElement("ColesteroloLDL", scheda.ColesteroloLDLString),
                      new XElement("ColesteroloHDL", scheda.ColesteroloHDLString),
                      new XElement("Trigliceridemia", scheda.TrigliceridemiaString),
