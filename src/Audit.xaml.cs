@@ -18,8 +18,7 @@ namespace Quick_Dislipidemie_2
 
         /// <summary>
         /// Each list below holds the patients for one indicator and is read by the matching button
-        /// handler. The handlers that filter a list use ?. so that a null list reaches FillListView
-        /// as null rather than throwing.
+        /// handler.
         /// </summary>
         private List<Assistito> listAssistitiGestitiConQuick;
         private List<Assistito> listAssistitiConRilevazioneEta;
