@@ -9,6 +9,8 @@ namespace Quick_Dislipidemie_2
     /// </summary>
     public partial class FollowUp : Window
     {
+        private bool _contentLoaded;
+
         /// <summary>
         /// The _contentLoaded guard makes repeated calls do nothing; building again would duplicate
         /// every control and menu item.

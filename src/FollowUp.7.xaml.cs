@@ -552,12 +552,10 @@ namespace Quick_Dislipidemie_2
                     RCV_pretratt.Cells.Add(new WorksheetCell("", "StileEsamiGrigio"));
                     RCV_pretratt.Cells.Add(new WorksheetCell("", "StileEsamiGrigio"));
                     RCV_pretratt.Cells.Add(new WorksheetCell("", "StileEsamiGrigio"));
-                    // The 12-month value is read from textBoxLivelloCLDLPreTrattamento_12mesi, the
-                    // same box the C-LDL row below reads.
-                    RCV_pretratt.Cells.Add(new WorksheetCell(textBoxLivelloCLDLPreTrattamento_12mesi.Text, "Default"));
+                    RCV_pretratt.Cells.Add(new WorksheetCell(textBoxLivelloRCVPreTrattamento_12mesi.Text, "Default"));
                     RCV_pretratt.Cells.Add(new WorksheetCell("", "StileEsamiGrigio"));
                     RCV_pretratt.Cells.Add(new WorksheetCell("", "StileEsamiGrigio"));
-                    RCV_pretratt.Cells.Add(new WorksheetCell(textBoxLivelloCLDLPreTrattamento_24mesi.Text, "Default"));
+                    RCV_pretratt.Cells.Add(new WorksheetCell(textBoxLivelloRCVPreTrattamento_24mesi.Text, "Default"));
 
                     // Riga CLDL pre trattamento
                     WorksheetRow CLDL_pretratt = sheet.Table.Rows.Add();

@@ -144,7 +144,7 @@ namespace Quick_Dislipidemie_2
 
                 new XElement("LivelloRCVPreTrattamento24mesi", textBoxLivelloRCVPreTrattamento_24mesi.Text),
                 new XElement("LivelloCLDLPreTrattamento24mesi", textBoxLivelloCLDLPreTrattamento_24mesi.Text),
-                new XElement("TargetCLDL24mesi", textBoxTarget_24mesi.Text),
+                new XElement("TargetCLDL24mesi", textBoxTargetCLDL_24mesi.Text),
                 new XElement("Target24mesi", textBoxTarget_24mesi.Text),
 
                 new XElement("Terapia1", textBoxTerapia1.Text),

@@ -1,6 +1,5 @@
 namespace Quick_Dislipidemie_2 {
     using CarlosAg.ExcelXmlWriter;
-    using System.Data.SQLite;
     using System.Security.Cryptography;
     using System.Windows;
     using System.Windows.Controls;
