@@ -216,9 +216,6 @@ namespace Quick_Dislipidemie_2 {
 			string cognomeNew;
 			string codFiscNew;
 			Boolean doSave = false;
-			// Setting this flag before closing lets the window's closing logic know the exit came
-			// from this menu.
-			exitFromMenu = true;
 
 			// Verifica se si sta cercando di salvare su una scheda di altro paziente
 			XDocument docScheda = CreaSchedaDislipidemieXML(false);
@@ -243,6 +240,11 @@ namespace Quick_Dislipidemie_2 {
 			}
 
 			if (doSave) {
+				// Setting this flag before closing lets the window's closing logic know the exit came
+				// from this menu. With an expired licence nothing is saved here, and the closing
+				// logic writes the empty record, as the close prompt does.
+				exitFromMenu = true;
+				if (!LicenzaScaduta())
 				try {
 					DirectoryInfo appDataDirectory = new DirectoryInfo(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal));
 					appDataDirectory.CreateSubdirectory("belraRio\\QuickDislipidemie 2");

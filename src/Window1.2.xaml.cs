@@ -117,6 +117,25 @@ namespace Quick_Dislipidemie_2
             }
         }
 
+        // Il salvataggio può avvenire se e solo se la licenza è ancora in corso di validità: true
+        // (after telling the user) when it has expired.
+        private bool LicenzaScaduta()
+        {
+            DateTime now;
+            now = DateTime.Now;
+
+            // A negative value means the expiration moment is already past. For example, expiring
+            // yesterday at the same hour gives -1 day.
+            if (Settings.Default.Expiration.Subtract(now).TotalDays < 0)
+            {
+                // Licenza scaduta
+                MessageBox.Show("La licenza è scaduta. Si prega di contattare belraRio srl per il rinnovo.", "Licenza scaduta", MessageBoxButton.OK, MessageBoxImage.Error);
+                App.LicenzaAttiva = false;
+                return true;
+            }
+            return false;
+        }
+
         private void window1_Closing(object sender, CancelEventArgs e)
         {
             // Cancel is the starting value, so a close that never reaches the prompt is treated as
@@ -130,27 +149,17 @@ namespace Quick_Dislipidemie_2
             {
                 // When the close comes from the menu there is no prompt. An empty record is
                 // written so the host reads an empty result rather than stale data, unless Salva ed
-                // esci has just written the full record there.
+                // esci has just written the full record there (only while the licence is valid).
                 if (!exitFromMenu)
                 {
                     messageBoxResult = MessageBox.Show("Vuoi salvare la scheda?\n\n[Sì] - La scheda verrà salvata;\n[No] - La scheda non verrà salvata;\n[Annulla] - Non chiudere il Quick.", "Attenzione", MessageBoxButton.YesNoCancel, MessageBoxImage.Question);
 
                     if (messageBoxResult == MessageBoxResult.Yes)
                     {
-                        // Il salvataggio può avvenire se e solo se la licenza è ancora in corso di validità
-
-                        DateTime now;
-                        now = DateTime.Now;
-
-                        // A negative value means the expiration moment is already past. For
-                        // example, expiring yesterday at the same hour gives -1 day. Even then the
-                        // output file is still written, but as an empty record, so the host never
-                        // reads the user's data.
-                        if (Settings.Default.Expiration.Subtract(now).TotalDays < 0)
+                        // With an expired licence the output file is still written, but as an
+                        // empty record, so the host never reads the user's data.
+                        if (LicenzaScaduta())
                         {
-                            // Licenza scaduta
-                            MessageBox.Show("La licenza è scaduta. Si prega di contattare belraRio srl per il rinnovo.", "Licenza scaduta", MessageBoxButton.OK, MessageBoxImage.Error);
-                            App.LicenzaAttiva = false;
                             XDocument xmldoc;
                             // Crea struttura scheda vuota
                             xmldoc = CreaSchedaDislipidemieXMLVuota();
