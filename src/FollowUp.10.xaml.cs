@@ -257,7 +257,8 @@ namespace Quick_Dislipidemie_2
 
         private ComboBox AddComboBox(string name)
         {
-            ComboBox cb = new ComboBox { Name = name };
+            // Editable: the onset and the two consent marks are typed in, saved and exported as Text.
+            ComboBox cb = new ComboBox { Name = name, IsEditable = true };
             AddToGrid(cb);
             return cb;
         }

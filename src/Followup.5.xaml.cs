@@ -121,10 +121,10 @@ namespace Quick_Dislipidemie_2
 					// First throws if no other card matches. The same applies to the next three
 					// string-typed fields.
 					textBoxDiabete_18mesi.Text = elencoSchede12month.Where(scheda => scheda.Diabete.ToLower() != "false").ToList().Count > 0 
-						                         ? elencoSchede12month.Where(scheda => scheda.Diabete != "false").First().Diabete.ToString().ToLower().Replace("true", "Sì")
+						                         ? elencoSchede12month.Where(scheda => scheda.Diabete.ToLower() != "false").First().Diabete.ToString().ToLower().Replace("true", "Sì")
 						                         : "No";
 					textBoxPregressoInfarto_18mesi.Text = elencoSchede12month.Where(scheda => scheda.PregressoInfartoEventiCVNota13.ToLower() != "false").ToList().Count > 0 
-						                                  ? elencoSchede12month.Where(scheda => scheda.PregressoInfartoEventiCVNota13 != "false").First().PregressoInfartoEventiCVNota13.ToString().ToLower().Replace("true", "Sì")
+						                                  ? elencoSchede12month.Where(scheda => scheda.PregressoInfartoEventiCVNota13.ToLower() != "false").First().PregressoInfartoEventiCVNota13.ToString().ToLower().Replace("true", "Sì")
 						                                  : "No";
 					textBoxCardiopatia_18mesi.Text = elencoSchede12month.Where(scheda => scheda.Coronopatia.ToString().ToLower() != "false").ToList().Count > 0 
 						                             ? elencoSchede12month.Where(scheda => scheda.Coronopatia.ToString().ToLower() != "false").First().Coronopatia.ToString().ToLower().Replace("true", "Sì")
@@ -133,10 +133,10 @@ namespace Quick_Dislipidemie_2
 						                                       ? elencoSchede12month.Where(scheda => scheda.DislipidemiaFamiliareBool.ToString().ToLower() != "false").First().DislipidemiaFamiliareBool.ToString().ToLower().Replace("true", "Sì")
 						                                       : "No";
 					textBoxIperlipidemiaFarmaci_18mesi.Text = elencoSchede12month.Where(scheda => scheda.IperlipidemiaFarmacologica.ToLower() != "false").ToList().Count > 0 
-						                                      ? elencoSchede12month.Where(scheda => scheda.IperlipidemiaFarmacologica != "false").First().IperlipidemiaFarmacologica.ToString().ToLower().Replace("true", "Sì")
+						                                      ? elencoSchede12month.Where(scheda => scheda.IperlipidemiaFarmacologica.ToLower() != "false").First().IperlipidemiaFarmacologica.ToString().ToLower().Replace("true", "Sì")
 						                                      : "No";
 					textBoxIperlipidemiaIRC_18mesi.Text = elencoSchede12month.Where(scheda => scheda.IperlipidemiaIRC.ToLower() != "false").ToList().Count > 0 
-						                                  ? elencoSchede12month.Where(scheda => scheda.IperlipidemiaIRC != "false").First().IperlipidemiaIRC.ToString().ToLower().Replace("true", "Sì")
+						                                  ? elencoSchede12month.Where(scheda => scheda.IperlipidemiaIRC.ToLower() != "false").First().IperlipidemiaIRC.ToString().ToLower().Replace("true", "Sì")
 						                                  : "No";
 				}
 			}
