@@ -49,7 +49,7 @@ namespace Quick_Dislipidemie_2
                     {
                         SetDislipidemie wsInfo = new SetDislipidemie();
 
-                        wsInfo.Url = @"http://203.0.113.10/webservices_server_dislipidemie.php";
+                        wsInfo.Url = Properties.Settings.Default.ValtaviaTest;
                         wsInfo.UserAgent = "belraRio srl";
                         wsInfo.CallSetDislipidemieCompleted += new CallSetDislipidemieCompletedEventHandler(Valtavia_CallSetDislipidemieCompleted);
                         System.Net.ServicePointManager.Expect100Continue = false;

@@ -75,7 +75,7 @@ namespace Quick_Dislipidemie_2
                                 // A new proxy is made on every click, so the completion handler
                                 // added below is attached once per instance and does not pile up
                                 // over repeated sends.
-                                QuadeMex.Quick servizioWeb = new QuadeMex.Quick() { Url = "https://www.services.example/quick/services/Quick?wsdl" };
+                                QuadeMex.Quick servizioWeb = new QuadeMex.Quick() { Url = Properties.Settings.Default.Quick_Dislipidemie_2_QuadeMex_Quick };
                                 // The username and password are read from wsCredentials after the
                                 // dialog has closed. The catch block clears them after any
                                 // failure.

@@ -67,7 +67,7 @@ namespace Quick_Dislipidemie_2
                             if (flag)
                             {
                                 QuadeMex_Test.QuickTest c = new QuadeMex_Test.QuickTest();
-                                c.Url = "https://www.service.example/quick-test/services/Quick?wsdl";
+                                c.Url = Properties.Settings.Default.Quick_Dislipidemie_2_QuadeMex_Test_Quick;
 
                                 // The username and password are read from wsCredentials only after
                                 // the dialog has closed.

@@ -164,7 +164,7 @@ namespace Quick_Dislipidemie_2
                         #region "Configurazione Webservice"
 
                         Quick_Dislipidemie_2.QuadeMex.Quick client = new Quick_Dislipidemie_2.QuadeMex.Quick();
-                        client.Url = "https://www.portale-audit.example/quavovex-quick/services/Quick?wsdl";
+                        client.Url = Properties.Settings.Default.QuickSchedeAudit;
                         // The username and password are read from wsCredentials after the dialog
                         // closes, so the dialog must have stored them there before returning true.
                         System.Net.NetworkCredential myCredential = new NetworkCredential(wsCredentials.wsUsername, wsCredentials.wsPassword);
@@ -426,7 +426,7 @@ namespace Quick_Dislipidemie_2
                         #region "Configurazione Webservice"
 
                         Quick_Dislipidemie_2.QuadeMex_Test.QuickTest client = new Quick_Dislipidemie_2.QuadeMex_Test.QuickTest();
-                        client.Url = "https://www.portale-audit.example/quavovex-quick-test/services/Quick?wsdl";
+                        client.Url = Properties.Settings.Default.QuickSchedeAuditTest;
                         System.Net.NetworkCredential myCredential = new NetworkCredential(wsCredentials.wsUsername, wsCredentials.wsPassword);
                         Uri myUri = new Uri(client.Url);
                         ICredentials myNetworkCredentials = myCredential.GetCredential(myUri, "Basic");

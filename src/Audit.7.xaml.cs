@@ -36,7 +36,7 @@ namespace Quick_Dislipidemie_2
                     // lookup is keyed on it. An unparsable URL throws UriFormatException into the
                     // catch.
                     Quick d = new Quick();
-                    d.Url = "https://quick-service.example/services/Quick?wsdl";
+                    d.Url = Properties.Settings.Default.QuickRisultatiAudit;
                     NetworkCredential myNetworkCredential = new NetworkCredential(wsCredentials.wsUsername, wsCredentials.wsPassword);
                     Uri uri = new Uri(d.Url);
                     // NetworkCredential.GetCredential returns the same credential whatever the URI

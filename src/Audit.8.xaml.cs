@@ -28,7 +28,7 @@ namespace Quick_Dislipidemie_2
                     // A new proxy is created on every call, so the Url, credentials and completion
                     // handler below apply only to this send.
                     var client = new QuadeMex_Test.QuickTest();
-                    client.Url = "https://audit-service.example/test/services/Quick?wsdl";
+                    client.Url = Properties.Settings.Default.QuickRisultatiAuditTest;
                     // Username and password come from wsCredentials. The catch block empties them
                     // after any failure, so a later attempt starts without them.
                     NetworkCredential credentials = new System.Net.NetworkCredential(wsCredentials.wsUsername, wsCredentials.wsPassword);

@@ -168,7 +168,7 @@ namespace Quick_Dislipidemie_2
         private void menuItemSpedisciSchedeAuditTorleVio_Click(object sender, RoutedEventArgs e)
         {
             var docService = new Quick_Dislipidemie_2.it.torlevio.www.DMSDocService();
-            docService.Url = "https://records-a.example/ws/services/DMSDoc";
+            docService.Url = Properties.Settings.Default.Quick_Dislipidemie_2_it_torlevio_www_DMSDocService;
             docService.insertProtoInEteroCompleted += (s, esito) => InvioSchedeAuditDMSCompleted(() => esito.Result);
             InviaSchedeAuditDMS(new Credentials_TorleVio(), docService, "torlevio.p12", docService.insertProtoInEteroAsync);
         }
@@ -176,7 +176,7 @@ namespace Quick_Dislipidemie_2
         private void menuItemSpedisciSchedeAuditTorleVioRaltaria_Click(object sender, RoutedEventArgs e)
         {
             var docService = new Quick_Dislipidemie_2.Raltaria.DMSDocService();
-            docService.Url = "https://records-b.example/ws/services/DMSDoc";
+            docService.Url = Properties.Settings.Default.Quick_Dislipidemie_2_Raltaria_DMSDocService;
             docService.insertProtoInEteroCompleted += (s, esito) => InvioSchedeAuditDMSCompleted(() => esito.Result);
             InviaSchedeAuditDMS(new Credentials_Raltaria(), docService, "belrario.p12", docService.insertProtoInEteroAsync);
         }

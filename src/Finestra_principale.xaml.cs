@@ -309,7 +309,7 @@ namespace Quick_Dislipidemie_2 {
 				if (gotCredentials == true) {
 					Quick_Dislipidemie_2.QuadeMex_Symenix.Quick_Symenix client = new Quick_Dislipidemie_2.QuadeMex_Symenix.Quick_Symenix();
 
-					client.Url = "https://schede.example/quavovex-quick/services/Quick?wsdl";
+					client.Url = Properties.Settings.Default.Quick_Dislipidemie_2_QuadeMex_Symenix_Quick;
 					System.Net.NetworkCredential netCred = new System.Net.NetworkCredential(wsCredentials.wsUsername, wsCredentials.wsPassword);
 					Uri uri = new Uri(client.Url);
 					// The credentials are bound to the service address with Basic scheme, and
@@ -381,7 +381,7 @@ namespace Quick_Dislipidemie_2 {
 				if (gotCredentials == true) {
 					Quick_Dislipidemie_2.QuadeMex_Symenix.Quick_Symenix client = new Quick_Dislipidemie_2.QuadeMex_Symenix.Quick_Symenix();
 
-					client.Url = "https://schede.example/quavovex-quick-test/services/Quick?wsdl";
+					client.Url = Properties.Settings.Default.QuickRiceviSchedeTest;
 					System.Net.NetworkCredential netCred = new System.Net.NetworkCredential(wsCredentials.wsUsername, wsCredentials.wsPassword);
 					Uri uri = new Uri(client.Url);
 					ICredentials credentials = netCred.GetCredential(uri, "Basic");

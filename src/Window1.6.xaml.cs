@@ -183,7 +183,7 @@ namespace Quick_Dislipidemie_2
 					if (okConnessione)
 					{
 						QuadeMex_Singola.QuickSingola ws = new QuadeMex_Singola.QuickSingola();
-						ws.Url = "https://service.example/quick/services/Quick?wsdl";
+						ws.Url = Properties.Settings.Default.Quick_Dislipidemie_2_QuadeMex_Singola_QuickSingola;
 						// The username and password are expected to have been filled into
 						// wsCredentials by the Credentials dialog just shown.
 						NetworkCredential nc = new NetworkCredential(wsCredentials.wsUsername, wsCredentials.wsPassword);

@@ -127,7 +127,7 @@ namespace Quick_Dislipidemie_2
                     {
                         X509Certificate2 myCertificate = new X509Certificate2(currentDir + "torlevio.p12", "CERTIFICATE_PASSWORD");
                         var docService = new Quick_Dislipidemie_2.it.torlevio.www.DMSDocService();
-                        docService.Url = "https://records-a.example/ws/services/DMSDoc";
+                        docService.Url = Properties.Settings.Default.Quick_Dislipidemie_2_it_torlevio_www_DMSDocService;
                         docService.ClientCertificates.Add(myCertificate);
                         docService.UserAgent = "belraRio srl";
                         // A new service object and handler are created per click, so each send
@@ -269,7 +269,7 @@ namespace Quick_Dislipidemie_2
 
                         X509Certificate2 myCertificate = new X509Certificate2(currentDir + "belrario.p12", "CERTIFICATE_PASSWORD");
                         var docService = new Quick_Dislipidemie_2.Raltaria.DMSDocService();
-                        docService.Url = "https://records-b.example/ws/services/DMSDoc";
+                        docService.Url = Properties.Settings.Default.Quick_Dislipidemie_2_Raltaria_DMSDocService;
                         docService.ClientCertificates.Add(myCertificate);
                         docService.UserAgent = "belraRio srl";
                         docService.insertProtoInEteroCompleted += new Quick_Dislipidemie_2.Raltaria.insertProtoInEteroCompletedEventHandler(torleVioBradedor1RequestCompleted);

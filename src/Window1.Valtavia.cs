@@ -118,7 +118,7 @@ namespace Quick_Dislipidemie_2
         /// <param name="e">The <see cref="RoutedEventArgs"/> instance containing the event data.</param>
         private void menuItemSpedisciSchedaDislipidemieValtaviaTest_Click(object sender, RoutedEventArgs e)
         {
-            SpedisciSchedaDislipidemieValtavia("http://203.0.113.10/webservices_server_dislipidemie.php");
+            SpedisciSchedaDislipidemieValtavia(Properties.Settings.Default.ValtaviaTest);
         }
 
         /// <summary>

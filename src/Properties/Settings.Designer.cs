@@ -152,7 +152,7 @@ namespace Quick_Dislipidemie_2.Properties {
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://localhost/quick-test/services/Quick")]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8731/quick")]
         public string Quick_Dislipidemie_2_QuadeMex_Test_Quick {
             get {
                 return ((string)(this["Quick_Dislipidemie_2_QuadeMex_Test_Quick"]));
@@ -162,7 +162,7 @@ namespace Quick_Dislipidemie_2.Properties {
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://localhost/quick/services/Quick")]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8731/quick")]
         public string Quick_Dislipidemie_2_QuadeMex_Symenix_Quick {
             get {
                 return ((string)(this["Quick_Dislipidemie_2_QuadeMex_Symenix_Quick"]));
@@ -172,7 +172,7 @@ namespace Quick_Dislipidemie_2.Properties {
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://localhost/DocWS/services/DMSDoc")]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8731/dms1")]
         public string Quick_Dislipidemie_2_Raltaria_DMSDocService {
             get {
                 return ((string)(this["Quick_Dislipidemie_2_Raltaria_DMSDocService"]));
@@ -182,7 +182,7 @@ namespace Quick_Dislipidemie_2.Properties {
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://localhost/dms/services/DMSDoc")]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8731/dms0")]
         public string Quick_Dislipidemie_2_it_torlevio_www_DMSDocService {
             get {
                 return ((string)(this["Quick_Dislipidemie_2_it_torlevio_www_DMSDocService"]));
@@ -192,7 +192,7 @@ namespace Quick_Dislipidemie_2.Properties {
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://localhost/webservices_server_dislipidemie.php")]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8731/valtavia")]
         public string Quick_Dislipidemie_2_Valtavia_SetDislipidemie {
             get {
                 return ((string)(this["Quick_Dislipidemie_2_Valtavia_SetDislipidemie"]));
@@ -202,7 +202,7 @@ namespace Quick_Dislipidemie_2.Properties {
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://localhost/quick/services/Quick")]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8731/quick")]
         public string Quick_Dislipidemie_2_QuadeMex_Quick {
             get {
                 return ((string)(this["Quick_Dislipidemie_2_QuadeMex_Quick"]));
@@ -212,10 +212,70 @@ namespace Quick_Dislipidemie_2.Properties {
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://localhost/quick/services/Quick")]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8731/quick")]
         public string Quick_Dislipidemie_2_QuadeMex_Singola_QuickSingola {
             get {
                 return ((string)(this["Quick_Dislipidemie_2_QuadeMex_Singola_QuickSingola"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8731/quick")]
+        public string QuickRiceviSchedeTest {
+            get {
+                return ((string)(this["QuickRiceviSchedeTest"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8731/quick")]
+        public string QuickSchedeAudit {
+            get {
+                return ((string)(this["QuickSchedeAudit"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8731/quick")]
+        public string QuickSchedeAuditTest {
+            get {
+                return ((string)(this["QuickSchedeAuditTest"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8731/quick")]
+        public string QuickRisultatiAudit {
+            get {
+                return ((string)(this["QuickRisultatiAudit"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8731/quick")]
+        public string QuickRisultatiAuditTest {
+            get {
+                return ((string)(this["QuickRisultatiAuditTest"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8731/valtavia")]
+        public string ValtaviaTest {
+            get {
+                return ((string)(this["ValtaviaTest"]));
             }
         }
     }
