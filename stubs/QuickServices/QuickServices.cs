@@ -2,7 +2,8 @@
 // service (inviaMessaggio, inviaSchedaSingola, richiediSchede), the document services of
 // TorleVio and Raltaria (insertProtoInEtero, a record with its files as DIME attachments) and
 // the Valtavia service (CallSetDislipidemie). One HttpListener on 127.0.0.1 at a free port serves
-// them all, keeps what it receives and answers from it.
+// them all, keeps what it receives (in memory, and under its folder) and answers from it. The
+// tests start it in-process at a free port; Program starts it at the addresses of App.config.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -37,11 +38,14 @@ namespace QuickServices
         public string UrlQuick => Url + "quick";
         public string UrlValtavia => Url + "valtavia";
 
-        /// <summary>Starts the services; the document services keep their files under cartellaDocumenti.</summary>
-        public QuickServices(string cartellaDocumenti)
+        /// <summary>
+        /// Starts the services at the given port (0: a free one); what they receive is kept under
+        /// cartellaDocumenti.
+        /// </summary>
+        public QuickServices(string cartellaDocumenti, int numeroPorta = 0)
         {
             this.cartellaDocumenti = cartellaDocumenti;
-            var porta = new TcpListener(IPAddress.Loopback, 0);
+            var porta = new TcpListener(IPAddress.Loopback, numeroPorta);
             porta.Start();
             Url = "http://127.0.0.1:" + ((IPEndPoint)porta.LocalEndpoint).Port + "/";
             porta.Stop();
@@ -88,6 +92,7 @@ namespace QuickServices
                     risposta = Documenti(serviziDocumenti[int.Parse(percorso.Substring(4))], context.Request.ContentType, richiesta.ToArray());
                 else
                     throw new InvalidOperationException("Servizio inesistente: " + percorso);
+                Conserva();
             }
             catch (Exception ex)
             {
@@ -104,6 +109,16 @@ namespace QuickServices
             context.Response.ContentLength64 = dati.Length;
             context.Response.OutputStream.Write(dati, 0, dati.Length);
             context.Response.Close();
+        }
+
+        /// <summary>Writes the kept records, audit results and Valtavia records under the folder.</summary>
+        private void Conserva()
+        {
+            Directory.CreateDirectory(cartellaDocumenti);
+            new XElement("Schede", Schede).Save(Path.Combine(cartellaDocumenti, "Schede.xml"));
+            new XElement("Risultati", Risultati).Save(Path.Combine(cartellaDocumenti, "Risultati.xml"));
+            new XElement("SchedeValtavia", SchedeValtavia.Select(s => new XElement("SchedaValtavia", new XAttribute("CODM", s.Key ?? ""), s.Value.Root)))
+                .Save(Path.Combine(cartellaDocumenti, "SchedeValtavia.xml"));
         }
 
         /// <summary>The first element of the SOAP body: the operation and its parameters.</summary>
