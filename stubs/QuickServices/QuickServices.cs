@@ -1,9 +1,9 @@
 // Stand-in for the three servers the program sends to, which can't be had: the regional Quick
 // service (inviaMessaggio, inviaSchedaSingola, richiediSchede), the document services of
 // TorleVio and Raltaria (insertProtoInEtero, a record with its files as DIME attachments) and
-// the Valtavia service (CallSetDislipidemie). One HttpListener on 127.0.0.1 at a free port serves
-// them all, keeps what it receives (in memory, and under its folder) and answers from it. The
-// tests start it in-process at a free port; Program starts it at the addresses of App.config.
+// the Valtavia service (CallSetDislipidemie). One HttpListener on 127.0.0.1 serves them all, keeps
+// what it receives (in memory, and under its folder) and answers from it. The tests start it
+// in-process at a free port; Program starts it at the addresses of App.config.
 using System;
 using System.Collections.Generic;
 using System.IO;
