@@ -23,6 +23,7 @@ namespace Quick_Dislipidemie_2
         private static Window1 mainWindow = null;
         private static bool firstRun = false;
         private static bool patch = false;
+        private static Mutex oMutex;
 
         #region Parametri per l'esecuzione in contemporanea
 
@@ -257,7 +258,7 @@ namespace Quick_Dislipidemie_2
                 #endregion
 
                 string mutexName = "belraRio.QuickDislipidemie2.App";
-                Mutex oMutex = new Mutex(false, mutexName, out runOnce);
+                oMutex = new Mutex(false, mutexName, out runOnce);
 
                 if (!runOnce)
                 {
@@ -385,8 +386,10 @@ namespace Quick_Dislipidemie_2
                     this.Shutdown();
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show("Errore durante l'avvio dell'applicazione (" + ex.Message + ").", "Errore", MessageBoxButton.OK, MessageBoxImage.Stop);
+                this.Shutdown();
             }
         }
 
