@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Xml.Linq;
 
@@ -82,10 +83,10 @@ namespace Quick_Dislipidemie_2
                 bool isBoolean = false;
                 nome = xElement.Element("Nome") != null ? xElement.Element("Nome").Value : string.Empty;
                 cognome = xElement.Element("Cognome") != null ? xElement.Element("Cognome").Value : string.Empty;
-                // The dot is replaced with a comma before parsing, which uses the current culture.
-                // So "72.5" parses as 72.5 only where the comma is the decimal separator. The same
+                // A comma is replaced with a dot before parsing with the invariant culture.
+                // So "72.5" and "72,5" both parse as 72.5 on any machine. The same
                 // pattern applies to every numeric field below.
-                eta = xElement.Element("Eta") != null && Double.TryParse(xElement.Element("Eta").Value.Replace(".", ","), out eta) ? Double.Parse(xElement.Element("Eta").Value.Replace(".", ",")) : Double.NaN;
+                eta = xElement.Element("Eta") != null && Double.TryParse(xElement.Element("Eta").Value.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out eta) ? Double.Parse(xElement.Element("Eta").Value.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture) : Double.NaN;
                 sesso = xElement.Element("Sesso") != null ? xElement.Element("Sesso").Value.ToUpper() : string.Empty;
                 // Stored as bool.ToString(), so it holds "True", "False" or an empty string when
                 // absent or unparsable. The four string flags below follow the same rule.
@@ -98,19 +99,19 @@ namespace Quick_Dislipidemie_2
                 // into false.
                 precedentiEventiCardiovascolari = xElement.Element("PrecedentiEventiCardiovascolari") != null && bool.TryParse(xElement.Element("PrecedentiEventiCardiovascolari").Value, out isBoolean) ? bool.Parse(xElement.Element("PrecedentiEventiCardiovascolari").Value) : false;
                 fumo = xElement.Element("Fumo") != null && bool.TryParse(xElement.Element("Fumo").Value, out isBoolean) ? bool.Parse(xElement.Element("Fumo").Value) : false;
-                pas = xElement.Element("PASistolicaPrimaMisurazione") != null && Double.TryParse(xElement.Element("PASistolicaPrimaMisurazione").Value.Replace(".", ","), out pas) ? Double.Parse(xElement.Element("PASistolicaPrimaMisurazione").Value.Replace(".", ",")) : Double.NaN;
-                pad = xElement.Element("PADiastolicaPrimaMisurazione") != null && Double.TryParse(xElement.Element("PADiastolicaPrimaMisurazione").Value.Replace(".", ","), out pad) ? Double.Parse(xElement.Element("PADiastolicaPrimaMisurazione").Value.Replace(".", ",")) : Double.NaN;
-                pas2 = xElement.Element("PASistolicaSecondaMisurazione") != null && Double.TryParse(xElement.Element("PASistolicaSecondaMisurazione").Value.Replace(".", ","), out pas2) ? Double.Parse(xElement.Element("PASistolicaSecondaMisurazione").Value.Replace(".", ",")) : Double.NaN;
-                pad2 = xElement.Element("PADiastolicaSecondaMisurazione") != null && Double.TryParse(xElement.Element("PADiastolicaSecondaMisurazione").Value.Replace(".", ","), out pad2) ? Double.Parse(xElement.Element("PADiastolicaSecondaMisurazione").Value.Replace(".", ",")) : Double.NaN;
-                bmi = xElement.Element("BMI") != null && Double.TryParse(xElement.Element("BMI").Value.Replace(".", ","), out bmi) ? Double.Parse(xElement.Element("BMI").Value.Replace(".", ",")) : Double.NaN;
-                colesteroloTotale = xElement.Element("ColesteroloTotale") != null && Double.TryParse(xElement.Element("ColesteroloTotale").Value.Replace(".", ","), out colesteroloTotale) ? Double.Parse(xElement.Element("ColesteroloTotale").Value.Replace(".", ",")) : Double.NaN;
-                colesteroloHDL = xElement.Element("ColesteroloHDL") != null && Double.TryParse(xElement.Element("ColesteroloHDL").Value.Replace(".", ","), out colesteroloHDL) ? Double.Parse(xElement.Element("ColesteroloHDL").Value.Replace(".", ",")) : Double.NaN;
-                trigliceridemia = xElement.Element("Trigliceridemia") != null && Double.TryParse(xElement.Element("Trigliceridemia").Value.Replace(".", ","), out trigliceridemia) ? Double.Parse(xElement.Element("Trigliceridemia").Value.Replace(".", ",")) : Double.NaN;
-                colesteroloLDL = xElement.Element("ColesteroloLDL") != null && Double.TryParse(xElement.Element("ColesteroloLDL").Value.Replace(".", ","), out colesteroloLDL) ? Double.Parse(xElement.Element("ColesteroloLDL").Value.Replace(".", ",")) : Double.NaN;
-                livelloLDLPreTrattamento = xElement.Element("LivelloLDLPreTrattamento") != null && Double.TryParse(xElement.Element("LivelloLDLPreTrattamento").Value.Replace(".", ","), out livelloLDLPreTrattamento) ? Double.Parse(xElement.Element("LivelloLDLPreTrattamento").Value.Replace(".", ",")) : Double.NaN;
-                circonferenzaAddome = xElement.Element("CirconferenzaAddome") != null && Double.TryParse(xElement.Element("CirconferenzaAddome").Value.Replace(".", ","), out circonferenzaAddome) ? Double.Parse(xElement.Element("CirconferenzaAddome").Value.Replace(".", ",")) : Double.NaN;
+                pas = xElement.Element("PASistolicaPrimaMisurazione") != null && Double.TryParse(xElement.Element("PASistolicaPrimaMisurazione").Value.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out pas) ? Double.Parse(xElement.Element("PASistolicaPrimaMisurazione").Value.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture) : Double.NaN;
+                pad = xElement.Element("PADiastolicaPrimaMisurazione") != null && Double.TryParse(xElement.Element("PADiastolicaPrimaMisurazione").Value.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out pad) ? Double.Parse(xElement.Element("PADiastolicaPrimaMisurazione").Value.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture) : Double.NaN;
+                pas2 = xElement.Element("PASistolicaSecondaMisurazione") != null && Double.TryParse(xElement.Element("PASistolicaSecondaMisurazione").Value.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out pas2) ? Double.Parse(xElement.Element("PASistolicaSecondaMisurazione").Value.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture) : Double.NaN;
+                pad2 = xElement.Element("PADiastolicaSecondaMisurazione") != null && Double.TryParse(xElement.Element("PADiastolicaSecondaMisurazione").Value.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out pad2) ? Double.Parse(xElement.Element("PADiastolicaSecondaMisurazione").Value.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture) : Double.NaN;
+                bmi = xElement.Element("BMI") != null && Double.TryParse(xElement.Element("BMI").Value.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out bmi) ? Double.Parse(xElement.Element("BMI").Value.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture) : Double.NaN;
+                colesteroloTotale = xElement.Element("ColesteroloTotale") != null && Double.TryParse(xElement.Element("ColesteroloTotale").Value.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out colesteroloTotale) ? Double.Parse(xElement.Element("ColesteroloTotale").Value.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture) : Double.NaN;
+                colesteroloHDL = xElement.Element("ColesteroloHDL") != null && Double.TryParse(xElement.Element("ColesteroloHDL").Value.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out colesteroloHDL) ? Double.Parse(xElement.Element("ColesteroloHDL").Value.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture) : Double.NaN;
+                trigliceridemia = xElement.Element("Trigliceridemia") != null && Double.TryParse(xElement.Element("Trigliceridemia").Value.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out trigliceridemia) ? Double.Parse(xElement.Element("Trigliceridemia").Value.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture) : Double.NaN;
+                colesteroloLDL = xElement.Element("ColesteroloLDL") != null && Double.TryParse(xElement.Element("ColesteroloLDL").Value.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out colesteroloLDL) ? Double.Parse(xElement.Element("ColesteroloLDL").Value.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture) : Double.NaN;
+                livelloLDLPreTrattamento = xElement.Element("LivelloLDLPreTrattamento") != null && Double.TryParse(xElement.Element("LivelloLDLPreTrattamento").Value.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out livelloLDLPreTrattamento) ? Double.Parse(xElement.Element("LivelloLDLPreTrattamento").Value.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture) : Double.NaN;
+                circonferenzaAddome = xElement.Element("CirconferenzaAddome") != null && Double.TryParse(xElement.Element("CirconferenzaAddome").Value.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out circonferenzaAddome) ? Double.Parse(xElement.Element("CirconferenzaAddome").Value.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture) : Double.NaN;
                 calcoloRCVCartaCuoreISS = xElement.Element("CalcoloRCVCartaCuoreISS") != null ? xElement.Element("CalcoloRCVCartaCuoreISS").Value : string.Empty;
-                calcoloRCVIndividualeCuoreISS = xElement.Element("CalcoloRCVIndividualeCuoreISS") != null && Double.TryParse(xElement.Element("CalcoloRCVIndividualeCuoreISS").Value.Replace(".", ","), out calcoloRCVIndividualeCuoreISS) ? Double.Parse(xElement.Element("CalcoloRCVIndividualeCuoreISS").Value.Replace(".", ",")) : Double.NaN;
+                calcoloRCVIndividualeCuoreISS = xElement.Element("CalcoloRCVIndividualeCuoreISS") != null && Double.TryParse(xElement.Element("CalcoloRCVIndividualeCuoreISS").Value.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out calcoloRCVIndividualeCuoreISS) ? Double.Parse(xElement.Element("CalcoloRCVIndividualeCuoreISS").Value.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture) : Double.NaN;
                 // Only BASSO, MEDIO, ALTO or MOLTO ALTO are accepted, case-insensitively. The
                 // value keeps its original casing, so "alto" is stored as "alto". Anything else
                 // becomes an empty string.
@@ -119,16 +120,16 @@ namespace Quick_Dislipidemie_2
                 // it to return an empty string.
                 dataVisita = xElement.Element("DataVisita") != null && DateTime.TryParse(xElement.Element("DataVisita").Value, out dataVisita) ? DateTime.Parse(xElement.Element("DataVisita").Value) : DateTime.MinValue;
                 codicePaziente = xElement.Element("CodicePaziente") != null ? xElement.Element("CodicePaziente").Value : string.Empty;
-                targetLDL = xElement.Element("TargetLDL") != null && Double.TryParse(xElement.Element("TargetLDL").Value.Replace(".", ","), out targetLDL) ? Double.Parse(xElement.Element("TargetLDL").Value.Replace(".", ",")) : Double.NaN;
-                riduzioneLDLTarget = xElement.Element("RiduzioneLDLTarget") != null && Double.TryParse(xElement.Element("RiduzioneLDLTarget").Value.Replace(".", ","), out riduzioneLDLTarget) ? Double.Parse(xElement.Element("RiduzioneLDLTarget").Value.Replace(".", ",")) : Double.NaN;
+                targetLDL = xElement.Element("TargetLDL") != null && Double.TryParse(xElement.Element("TargetLDL").Value.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out targetLDL) ? Double.Parse(xElement.Element("TargetLDL").Value.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture) : Double.NaN;
+                riduzioneLDLTarget = xElement.Element("RiduzioneLDLTarget") != null && Double.TryParse(xElement.Element("RiduzioneLDLTarget").Value.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out riduzioneLDLTarget) ? Double.Parse(xElement.Element("RiduzioneLDLTarget").Value.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture) : Double.NaN;
                 // Read from the "EventiCVNota13" element, not from an element named "Coronopatia".
                 coronopatia = xElement.Element("EventiCVNota13") != null && bool.TryParse(xElement.Element("EventiCVNota13").Value, out isBoolean) ? bool.Parse(xElement.Element("EventiCVNota13").Value) : false;
                 terapiaAntipertensiva = xElement.Element("TerapiaAntipertensivaInCorso") != null && bool.TryParse(xElement.Element("TerapiaAntipertensivaInCorso").Value, out isBoolean) ? bool.Parse(xElement.Element("TerapiaAntipertensivaInCorso").Value) : false;
                 terapiaIpocolesterolemizzante = xElement.Element("TerapiaIpocolesterolemizzante") != null && bool.TryParse(xElement.Element("TerapiaIpocolesterolemizzante").Value, out isBoolean) ? bool.Parse(xElement.Element("TerapiaIpocolesterolemizzante").Value) : false;
                 autore = xElement.Element("Autore") != null ? xElement.Element("Autore").Value : string.Empty;
                 codiceFiscale = xElement.Element("CodiceFiscale") != null ? xElement.Element("CodiceFiscale").Value : string.Empty;
-                altezza = xElement.Element("Altezza") != null && Double.TryParse(xElement.Element("Altezza").Value.Replace(".", ","), out altezza) ? Double.Parse(xElement.Element("Altezza").Value.Replace(".", ",")) : Double.NaN;
-                peso = xElement.Element("Peso") != null && Double.TryParse(xElement.Element("Peso").Value.Replace(".", ","), out peso) ? Double.Parse(xElement.Element("Peso").Value.Replace(".", ",")) : Double.NaN;
+                altezza = xElement.Element("Altezza") != null && Double.TryParse(xElement.Element("Altezza").Value.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out altezza) ? Double.Parse(xElement.Element("Altezza").Value.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture) : Double.NaN;
+                peso = xElement.Element("Peso") != null && Double.TryParse(xElement.Element("Peso").Value.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out peso) ? Double.Parse(xElement.Element("Peso").Value.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture) : Double.NaN;
                 report = xElement.Element("Report") != null ? xElement.Element("Report").Value : string.Empty;
                 // Fixed for every record; it is never read from the XML.
                 patologia = "Dislipidemia";
