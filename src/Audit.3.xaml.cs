@@ -146,7 +146,7 @@ namespace Quick_Dislipidemie_2
 
                     // This averages the Età property of the newest record per patient that has a
                     // parsable Eta. The value is shown with two decimals via "N2".
-                    labelEtaMedia.Content = schede_Eta.Average(scheda => scheda.Età).ToString("N2");
+                    labelEtaMedia.Content = (schede_Eta.Any() ? schede_Eta.Average(scheda => scheda.Età) : 0).ToString("N2");
                     // The denominator is all distinct patients, not only those with an age. For
                     // example, 80 with age out of 100 patients gives 80.00%.
                     labelPercentualeRilevazioneEta.Content = (Convert.ToDouble(schede_Eta.Count()) / schede_distinct.Count()).ToString("P2");
@@ -156,7 +156,7 @@ namespace Quick_Dislipidemie_2
                     ///PERC SESSO
                     IEnumerable<Assistito> schede_rilevate_sesso =
                        (from scheda in (SchedaMedico.Elements("SchedeDislipidemie")).Elements("SchedaDislipidemie")
-                        where ((Convert.ToString(scheda.Element("Sesso").Value).ToUpper() == "F" || Convert.ToString(scheda.Element("Sesso").Value).ToUpper() == "M"))
+                        where (scheda.Element("Sesso") != null) && ((Convert.ToString(scheda.Element("Sesso").Value).ToUpper() == "F" || Convert.ToString(scheda.Element("Sesso").Value).ToUpper() == "M"))
                         select new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita).Distinct(new AssistitiComparer());
 
                     this.listAssistitiConRilevazioneSesso = schede_rilevate_sesso.ToList();
