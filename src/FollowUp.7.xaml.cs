@@ -780,10 +780,11 @@ namespace Quick_Dislipidemie_2
                     book.Save(dialog.FileName);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                // Any exception thrown in the block ends the handler here with no message. If it
-                // happens before Save, no file is produced.
+                // Any exception thrown in the block ends the handler here and its message is shown.
+                // If it happens before Save, no file is produced.
+                MessageBox.Show("Non è possibile salvare il file: " + ex.Message, Title, MessageBoxButton.OK, MessageBoxImage.Warning);
                 return;
             }
         }
