@@ -171,6 +171,12 @@ namespace Quick_Dislipidemie_2
             }
             catch
             {
+                if (coronaropatiaIctusArteriopatia && rivascolarizzazione)
+                    return "Molto Alto";
+                if (infartoFamiliare || rlFamiliare || coronaropatiaIctusArteriopatia || infarto || posovascolareInf || rivascolarizzazione || iperlipidemiaFamiliareAffini)
+                    return "Alto";
+                if (rischioCuoreIssCarta >= 20 || fasciaRischioCuoreIss == "20-30%" || fasciaRischioCuoreIss == "oltre 30%")
+                    return "Alto";
                 return null;
             }
 
