@@ -613,6 +613,9 @@ namespace Quick_Dislipidemie_2
             scheda.AddFirst(new XElement("RegistroPazienti"));
             XElement root = scheda.Root;
 
+            if (registroPazientiQuick == null)
+                return;
+
             foreach (RegistroPatologia paziente in registroPazientiQuick)
             {
                 root.Add(new XElement("Paziente",
