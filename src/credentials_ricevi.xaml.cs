@@ -359,6 +359,8 @@ namespace Quick_Dislipidemie_2
         }
         private void listView1_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
         {
+            if (e.AddedItems.Count == 0)
+                return;
             Assistito estratto = e.AddedItems[0] as Assistito;
             // The text box, not the list selection, is what button1_Click reads. The user may edit
             // the code after picking a row.
