@@ -281,9 +281,8 @@ namespace Quick_Dislipidemie_2
                 // The column width follows the printer's printable width, so the content flows as
                 // one column.
                 flowDocRdr.Document.ColumnWidth = printDlg.PrintableAreaWidth;
-                // The page width is fixed at 1000 device-independent units (about 10.4 inches at
-                // 96 per inch). It does not follow the printable area, while the page height does.
-                flowDocRdr.Document.PageWidth = 1000;
+                // The page width and height both follow the printable area.
+                flowDocRdr.Document.PageWidth = printDlg.PrintableAreaWidth;
                 flowDocRdr.Document.PageHeight = printDlg.PrintableAreaHeight;
                 // 50 units of padding apply on all four sides, inside the page size set above.
                 flowDocRdr.Document.PagePadding = new Thickness(50);
