@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Windows;
 using System.Xml.Linq;
 
@@ -140,12 +141,12 @@ namespace Quick_Dislipidemie_2
                 bool isBool = false;
                 this.nome = xElement.Element("Nome") != null ? xElement.Element("Nome").Value : string.Empty;
                 this.cognome = xElement.Element("Cognome") != null ? xElement.Element("Cognome").Value : string.Empty;
-                // Numeric fields follow one pattern: the dot is swapped for a comma before
-                // parsing, so "72.5" becomes "72,5" and is read as seventy-two and a half under a
-                // culture whose decimal separator is the comma. A missing element or text that
+                // Numeric fields follow one pattern: a comma is swapped for a dot before
+                // parsing with the invariant culture, so "72.5" and "72,5" are both read as
+                // seventy-two and a half on any machine. A missing element or text that
                 // fails to parse leaves the field at NaN, which the matching *String property
                 // turns into blank text.
-                this.eta = xElement.Element("Eta") != null && double.TryParse(xElement.Element("Eta").Value.Replace(".", ","), out this.eta) == true ? Convert.ToDouble(xElement.Element("Eta").Value.Replace(".", ",")) : double.NaN;
+                this.eta = xElement.Element("Eta") != null && double.TryParse(xElement.Element("Eta").Value.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out this.eta) == true ? Convert.ToDouble(xElement.Element("Eta").Value.Replace(",", "."), CultureInfo.InvariantCulture) : double.NaN;
                 this.sesso = xElement.Element("Sesso") != null ? xElement.Element("Sesso").Value.ToUpper() : string.Empty;
                 // The yes/no clinical flags here are kept as strings, "True" or "False", as
                 // written by bool.ToString. They stay empty when the element is missing or is not
@@ -160,19 +161,19 @@ namespace Quick_Dislipidemie_2
                 // apart from a recorded "false".
                 this.precedentiEventiCardiovascolari = xElement.Element("PrecedentiEventiCardiovascolari") != null && bool.TryParse(xElement.Element("PrecedentiEventiCardiovascolari").Value, out isBool) == true ? Convert.ToBoolean(xElement.Element("PrecedentiEventiCardiovascolari").Value) : false;
                 this.fumo = xElement.Element("Fumo") != null && bool.TryParse(xElement.Element("Fumo").Value, out isBool) == true ? Convert.ToBoolean(xElement.Element("Fumo").Value) : false;
-                this.pas = xElement.Element("PASistolicaPrimaMisurazione") != null && double.TryParse(xElement.Element("PASistolicaPrimaMisurazione").Value.Replace(".", ","), out this.pas) == true ? Convert.ToDouble(xElement.Element("PASistolicaPrimaMisurazione").Value.Replace(".", ",")) : double.NaN;
-                this.pad = xElement.Element("PADiastolicaPrimaMisurazione") != null && double.TryParse(xElement.Element("PADiastolicaPrimaMisurazione").Value.Replace(".", ","), out this.pad) == true ? Convert.ToDouble(xElement.Element("PADiastolicaPrimaMisurazione").Value.Replace(".", ",")) : double.NaN;
-                this.pas2 = xElement.Element("PASistolicaSecondaMisurazione") != null && double.TryParse(xElement.Element("PASistolicaSecondaMisurazione").Value.Replace(".", ","), out this.pas2) == true ? Convert.ToDouble(xElement.Element("PASistolicaSecondaMisurazione").Value.Replace(".", ",")) : double.NaN;
-                this.pad2 = xElement.Element("PADiastolicaSecondaMisurazione") != null && double.TryParse(xElement.Element("PADiastolicaSecondaMisurazione").Value.Replace(".", ","), out this.pad2) == true ? Convert.ToDouble(xElement.Element("PADiastolicaSecondaMisurazione").Value.Replace(".", ",")) : double.NaN;
-                this.bmi = xElement.Element("BMI") != null && double.TryParse(xElement.Element("BMI").Value.Replace(".", ","), out this.bmi) == true ? Convert.ToDouble(xElement.Element("BMI").Value.Replace(".", ",")) : double.NaN;
-                this.colesteroloTotale = xElement.Element("ColesteroloTotale") != null && double.TryParse(xElement.Element("ColesteroloTotale").Value.Replace(".", ","), out this.colesteroloTotale) == true ? Convert.ToDouble(xElement.Element("ColesteroloTotale").Value.Replace(".", ",")) : double.NaN;
-                this.colesteroloHDL = xElement.Element("ColesteroloHDL") != null && double.TryParse(xElement.Element("ColesteroloHDL").Value.Replace(".", ","), out this.colesteroloHDL) == true ? Convert.ToDouble(xElement.Element("ColesteroloHDL").Value.Replace(".", ",")) : double.NaN;
-                this.trigliceridemia = xElement.Element("Trigliceridemia") != null && double.TryParse(xElement.Element("Trigliceridemia").Value.Replace(".", ","), out this.trigliceridemia) == true ? Convert.ToDouble(xElement.Element("Trigliceridemia").Value.Replace(".", ",")) : double.NaN;
-                this.colesteroloLDL = xElement.Element("ColesteroloLDL") != null && double.TryParse(xElement.Element("ColesteroloLDL").Value.Replace(".", ","), out this.colesteroloLDL) == true ? Convert.ToDouble(xElement.Element("ColesteroloLDL").Value.Replace(".", ",")) : double.NaN;
-                this.livelloLDLPreTrattamento = xElement.Element("LivelloLDLPreTrattamento") != null && double.TryParse(xElement.Element("LivelloLDLPreTrattamento").Value.Replace(".", ","), out this.livelloLDLPreTrattamento) == true ? Convert.ToDouble(xElement.Element("LivelloLDLPreTrattamento").Value.Replace(".", ",")) : double.NaN;
-                this.circonferenzaAddome = xElement.Element("CirconferenzaAddome") != null && double.TryParse(xElement.Element("CirconferenzaAddome").Value.Replace(".", ","), out this.circonferenzaAddome) == true ? Convert.ToDouble(xElement.Element("CirconferenzaAddome").Value.Replace(".", ",")) : double.NaN;
+                this.pas = xElement.Element("PASistolicaPrimaMisurazione") != null && double.TryParse(xElement.Element("PASistolicaPrimaMisurazione").Value.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out this.pas) == true ? Convert.ToDouble(xElement.Element("PASistolicaPrimaMisurazione").Value.Replace(",", "."), CultureInfo.InvariantCulture) : double.NaN;
+                this.pad = xElement.Element("PADiastolicaPrimaMisurazione") != null && double.TryParse(xElement.Element("PADiastolicaPrimaMisurazione").Value.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out this.pad) == true ? Convert.ToDouble(xElement.Element("PADiastolicaPrimaMisurazione").Value.Replace(",", "."), CultureInfo.InvariantCulture) : double.NaN;
+                this.pas2 = xElement.Element("PASistolicaSecondaMisurazione") != null && double.TryParse(xElement.Element("PASistolicaSecondaMisurazione").Value.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out this.pas2) == true ? Convert.ToDouble(xElement.Element("PASistolicaSecondaMisurazione").Value.Replace(",", "."), CultureInfo.InvariantCulture) : double.NaN;
+                this.pad2 = xElement.Element("PADiastolicaSecondaMisurazione") != null && double.TryParse(xElement.Element("PADiastolicaSecondaMisurazione").Value.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out this.pad2) == true ? Convert.ToDouble(xElement.Element("PADiastolicaSecondaMisurazione").Value.Replace(",", "."), CultureInfo.InvariantCulture) : double.NaN;
+                this.bmi = xElement.Element("BMI") != null && double.TryParse(xElement.Element("BMI").Value.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out this.bmi) == true ? Convert.ToDouble(xElement.Element("BMI").Value.Replace(",", "."), CultureInfo.InvariantCulture) : double.NaN;
+                this.colesteroloTotale = xElement.Element("ColesteroloTotale") != null && double.TryParse(xElement.Element("ColesteroloTotale").Value.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out this.colesteroloTotale) == true ? Convert.ToDouble(xElement.Element("ColesteroloTotale").Value.Replace(",", "."), CultureInfo.InvariantCulture) : double.NaN;
+                this.colesteroloHDL = xElement.Element("ColesteroloHDL") != null && double.TryParse(xElement.Element("ColesteroloHDL").Value.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out this.colesteroloHDL) == true ? Convert.ToDouble(xElement.Element("ColesteroloHDL").Value.Replace(",", "."), CultureInfo.InvariantCulture) : double.NaN;
+                this.trigliceridemia = xElement.Element("Trigliceridemia") != null && double.TryParse(xElement.Element("Trigliceridemia").Value.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out this.trigliceridemia) == true ? Convert.ToDouble(xElement.Element("Trigliceridemia").Value.Replace(",", "."), CultureInfo.InvariantCulture) : double.NaN;
+                this.colesteroloLDL = xElement.Element("ColesteroloLDL") != null && double.TryParse(xElement.Element("ColesteroloLDL").Value.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out this.colesteroloLDL) == true ? Convert.ToDouble(xElement.Element("ColesteroloLDL").Value.Replace(",", "."), CultureInfo.InvariantCulture) : double.NaN;
+                this.livelloLDLPreTrattamento = xElement.Element("LivelloLDLPreTrattamento") != null && double.TryParse(xElement.Element("LivelloLDLPreTrattamento").Value.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out this.livelloLDLPreTrattamento) == true ? Convert.ToDouble(xElement.Element("LivelloLDLPreTrattamento").Value.Replace(",", "."), CultureInfo.InvariantCulture) : double.NaN;
+                this.circonferenzaAddome = xElement.Element("CirconferenzaAddome") != null && double.TryParse(xElement.Element("CirconferenzaAddome").Value.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out this.circonferenzaAddome) == true ? Convert.ToDouble(xElement.Element("CirconferenzaAddome").Value.Replace(",", "."), CultureInfo.InvariantCulture) : double.NaN;
                 this.calcoloRCVCartaCuoreISS = xElement.Element("CalcoloRCVCartaCuoreISS") != null ? xElement.Element("CalcoloRCVCartaCuoreISS").Value : string.Empty;
-                this.calcoloRCVIndividualeCuoreISS = xElement.Element("CalcoloRCVIndividualeCuoreISS") != null && double.TryParse(xElement.Element("CalcoloRCVIndividualeCuoreISS").Value.Replace(".", ","), out this.calcoloRCVIndividualeCuoreISS) == true ? Convert.ToDouble(xElement.Element("CalcoloRCVIndividualeCuoreISS").Value.Replace(".", ",")) : double.NaN;
+                this.calcoloRCVIndividualeCuoreISS = xElement.Element("CalcoloRCVIndividualeCuoreISS") != null && double.TryParse(xElement.Element("CalcoloRCVIndividualeCuoreISS").Value.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out this.calcoloRCVIndividualeCuoreISS) == true ? Convert.ToDouble(xElement.Element("CalcoloRCVIndividualeCuoreISS").Value.Replace(",", "."), CultureInfo.InvariantCulture) : double.NaN;
                 // Only the four risk classes BASSO, MEDIO, ALTO and MOLTO ALTO are accepted,
                 // compared without regard to case. The stored text keeps its original casing, so
                 // "Alto" stays "Alto". Any other value leaves the field empty.
@@ -181,8 +182,8 @@ namespace Quick_Dislipidemie_2
                 // depends on this sentinel to show blank text.
                 this.dataVisita = xElement.Element("DataVisita") != null && DateTime.TryParse(xElement.Element("DataVisita").Value, out this.dataVisita) == true ? DateTime.Parse(xElement.Element("DataVisita").Value) : DateTime.MinValue;
                 this.codicePaziente = xElement.Element("CodicePaziente") != null ? xElement.Element("CodicePaziente").Value : string.Empty;
-                this.targetLDL = xElement.Element("TargetLDL") != null && double.TryParse(xElement.Element("TargetLDL").Value.Replace(".", ","), out this.targetLDL) == true ? Convert.ToDouble(xElement.Element("TargetLDL").Value.Replace(".", ",")) : double.NaN;
-                this.riduzioneLDLTarget = xElement.Element("RiduzioneLDLTarget") != null && double.TryParse(xElement.Element("RiduzioneLDLTarget").Value.Replace(".", ","), out this.riduzioneLDLTarget) == true ? Convert.ToDouble(xElement.Element("RiduzioneLDLTarget").Value.Replace(".", ",")) : double.NaN;
+                this.targetLDL = xElement.Element("TargetLDL") != null && double.TryParse(xElement.Element("TargetLDL").Value.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out this.targetLDL) == true ? Convert.ToDouble(xElement.Element("TargetLDL").Value.Replace(",", "."), CultureInfo.InvariantCulture) : double.NaN;
+                this.riduzioneLDLTarget = xElement.Element("RiduzioneLDLTarget") != null && double.TryParse(xElement.Element("RiduzioneLDLTarget").Value.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out this.riduzioneLDLTarget) == true ? Convert.ToDouble(xElement.Element("RiduzioneLDLTarget").Value.Replace(",", "."), CultureInfo.InvariantCulture) : double.NaN;
                 // The coronary-disease flag is read from the EventiCVNota13 element, not from an
                 // element named after the field.
                 this.coronopatia = xElement.Element("EventiCVNota13") != null && bool.TryParse(xElement.Element("EventiCVNota13").Value, out isBool) == true ? Convert.ToBoolean(xElement.Element("EventiCVNota13").Value) : false;
@@ -190,8 +191,8 @@ namespace Quick_Dislipidemie_2
                 this.terapiaIpocolesterolemizzante = xElement.Element("TerapiaIpocolesterolemizzante") != null && bool.TryParse(xElement.Element("TerapiaIpocolesterolemizzante").Value, out isBool) == true ? Convert.ToBoolean(xElement.Element("TerapiaIpocolesterolemizzante").Value) : false;
                 this.autore = xElement.Element("Autore") != null ? xElement.Element("Autore").Value : string.Empty;
                 this.codiceFiscale = xElement.Element("CodiceFiscale") != null ? xElement.Element("CodiceFiscale").Value : string.Empty;
-                this.altezza = xElement.Element("Altezza") != null && double.TryParse(xElement.Element("Altezza").Value.Replace(".", ","), out this.altezza) == true ? Convert.ToDouble(xElement.Element("Altezza").Value.Replace(".", ",")) : double.NaN;
-                this.peso = xElement.Element("Peso") != null && double.TryParse(xElement.Element("Peso").Value.Replace(".", ","), out this.peso) == true ? Convert.ToDouble(xElement.Element("Peso").Value.Replace(".", ",")) : double.NaN;
+                this.altezza = xElement.Element("Altezza") != null && double.TryParse(xElement.Element("Altezza").Value.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out this.altezza) == true ? Convert.ToDouble(xElement.Element("Altezza").Value.Replace(",", "."), CultureInfo.InvariantCulture) : double.NaN;
+                this.peso = xElement.Element("Peso") != null && double.TryParse(xElement.Element("Peso").Value.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out this.peso) == true ? Convert.ToDouble(xElement.Element("Peso").Value.Replace(",", "."), CultureInfo.InvariantCulture) : double.NaN;
                 this.report = xElement.Element("Report") != null ? xElement.Element("Report").Value : string.Empty;
                 // Every record built here is labelled with the same condition, whatever the XML
                 // contains.
