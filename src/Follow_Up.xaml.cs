@@ -19,7 +19,7 @@ namespace Quick_Dislipidemie_2
         /// <summary>
         /// Builds the consent form as a SpreadsheetML workbook and saves it where the user chooses.
         /// Nothing is written if the dialog is cancelled. Any exception thrown here is caught below
-        /// and dropped, so the user sees no message and may be left with no file.
+        /// and its message is shown; no file may have been written.
         /// </summary>
         private void menuItemConsensoInExcel_Click(object sender, RoutedEventArgs e)
         {
@@ -539,12 +539,15 @@ namespace Quick_Dislipidemie_2
                     #endregion
 
                     // The workbook is written only here, after all rows are built. A failure while
-                    // saving is swallowed by the catch below, like every other exception in this
+                    // saving is shown by the catch below, like every other exception in this
                     // handler.
                     book.Save(saveFileDialog.FileName);
                 }
             }
-            catch (Exception) { }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Non è possibile salvare il file: " + ex.Message, Title, MessageBoxButton.OK, MessageBoxImage.Warning);
+            }
         }
     }
 }
