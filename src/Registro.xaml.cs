@@ -789,6 +789,9 @@ namespace Quick_Dislipidemie_2
             // The disease register needs a regional code. Without one nothing is built or saved.
             string codiceRegionale = string.Empty;
 
+            if (registroPazientiQuick == null)
+                return;
+
 #region Codice Regione
             // Chiede all'utente il codice della regione ove il medico esercita
             codiceRegionale = chiediCodiceRegionale();
