@@ -36,6 +36,20 @@ namespace Quick_Dislipidemie_2.Tests
         }
 
         [Fact]
+        public void DecimalsReadTheSameOnAMachineWithDotDecimals()
+        {
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+            var scheda = Scheda("X", "Mario", "A", new XElement("ColesteroloHDL", "48,5"), new XElement("Peso", "80.5"));
+            try
+            {
+                Assert.Equal(48.5, new Assistito(scheda).ColesteroloHDL);
+                Assert.Equal(48.5, new AssistitoConFarmaci(scheda).ColesteroloHDL);
+                Assert.Equal(80.5, new AssistitoConFarmaci(scheda).Peso);
+            }
+            finally { ItalianCulture.Set(); }
+        }
+
+        [Fact]
         public void MissingOrEmptyElementsReadAsBlankNotAsZero()
         {
             var a = new Assistito(Scheda("X", "Mario", "A",
