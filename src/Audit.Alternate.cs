@@ -10,9 +10,9 @@ using Quick_Dislipidemie_2.Models.File;
 using Quick_Dislipidemie_2.Models.File.Account;
 using Quick_Dislipidemie_2.XML;
 
-// Kept out of the build: an unwired alternate of the btn..._Click handlers of Audit.13/14 (which
-// Audit.15 wires), written against classes this program does not have (AccountManager,
-// Quick_Functions, AssistitoMethods, FillListView).
+// Kept out of the build: an unwired alternate of the btn..._Click handlers of Audit.Filtri.cs and
+// Audit.FiltriRischio.cs (which Audit.Componenti.cs wires), written against classes this program
+// does not have (AccountManager, Quick_Functions, AssistitoMethods, FillListView).
 namespace Quick_Dislipidemie_2
 {
     /// <summary>
