@@ -644,11 +644,11 @@ namespace Quick_Dislipidemie_2
         }
 
         /// <summary>
-        /// Gestisce l'evento di click sul bottone "btnFiltralabelPercentualePazientiRCVIndividualeISS20_30".
+        /// Gestisce l'evento di click sul bottone "btnFiltraPercentualePazientiRCVIndividualeISS20_30".
         /// </summary>
         /// <param name="sender">Origine dell'evento.</param>
         /// <param name="e">Dati generati dall'evento.</param>
-        private void OnClickbtnFiltralabelPercentualePazientiRCVIndividualeISS20_30(object sender, System.Windows.RoutedEventArgs e)
+        private void OnClickbtnFiltraPercentualePazientiRCVIndividualeISS20_30(object sender, System.Windows.RoutedEventArgs e)
         {
             listView.Items.Clear();
             // Both bounds are inclusive, so a RCVIndividuale of exactly 30 also appears in the

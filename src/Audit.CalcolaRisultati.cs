@@ -589,7 +589,7 @@ namespace Quick_Dislipidemie_2
                     labelPercentualePazientiConRCVMag20FumoDiabeteCLDLMag100.Tag = schede_RCV_Mag20_fumo_diabete_CLDL.Count().ToString();
 
                     ///pazienti con RCV INDIVIDUALE >20 CON FR ASSOCIATI (diabete+CLDL+PAS) 
-                    IEnumerable<Assistito> schede_RCV_Mag20_diabete_CLDL =
+                    IEnumerable<Assistito> schede_RCV_Mag20_diabete_CLDL_PAS =
                         (from scheda in (SchedaMedico.Elements("SchedeDislipidemie")).Elements("SchedaDislipidemie")
                          where (scheda.Element("CalcoloRCVIndividualeCuoreISS") != null && double.TryParse(scheda.Element("CalcoloRCVIndividualeCuoreISS").Value, out tryDouble) && Convert.ToDouble(scheda.Element("CalcoloRCVIndividualeCuoreISS").Value) > 20) &&
                          (scheda.Element("Diabete") != null && bool.TryParse(scheda.Element("Diabete").Value, out tryBool) && Convert.ToBoolean(scheda.Element("Diabete").Value) == true) &&
@@ -597,10 +597,10 @@ namespace Quick_Dislipidemie_2
                          (scheda.Element("PASistolicaPrimaMisurazione") != null && double.TryParse(scheda.Element("PASistolicaPrimaMisurazione").Value, out tryDouble) && Convert.ToDouble(scheda.Element("PASistolicaPrimaMisurazione").Value) > 140)
                          select new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita).Distinct(new AssistitiComparer());
 
-                    this.listAssistitiRCVDiabeteCLDLPAS = schede_RCV_Mag20_diabete_CLDL.ToList();
+                    this.listAssistitiRCVDiabeteCLDLPAS = schede_RCV_Mag20_diabete_CLDL_PAS.ToList();
 
-                    labelPercentualePazientiConRCVMag20DiabeteCLDLMag100PASMag140.Content = (Convert.ToDouble(schede_RCV_Mag20_diabete_CLDL.Count()) / schede_distinct.Count()).ToString("P2");
-                    labelPercentualePazientiConRCVMag20DiabeteCLDLMag100PASMag140.Tag = schede_RCV_Mag20_diabete_CLDL.Count().ToString();
+                    labelPercentualePazientiConRCVMag20DiabeteCLDLMag100PASMag140.Content = (Convert.ToDouble(schede_RCV_Mag20_diabete_CLDL_PAS.Count()) / schede_distinct.Count()).ToString("P2");
+                    labelPercentualePazientiConRCVMag20DiabeteCLDLMag100PASMag140.Tag = schede_RCV_Mag20_diabete_CLDL_PAS.Count().ToString();
 
                     ///pazienti con RCV INDIVIDUALE >20 CON FR ASSOCIATI (fumo+PAS) 
                     IEnumerable<Assistito> schede_RCV_Mag20_fumo_PAS =
@@ -629,31 +629,31 @@ namespace Quick_Dislipidemie_2
                     labelPercentualePazientiConRCVMag20FumoCLDLMag100.Tag = schede_RCV_Mag20_fumo_CLDL.Count().ToString();
 
                     ///pazienti con RCV INDIVIDUALE >20 CON FR ASSOCIATI (diabete+CLDL) 
-                    IEnumerable<Assistito> schede_RCV_Mag20_diabete_CLDL2 =
+                    IEnumerable<Assistito> schede_RCV_Mag20_diabete_CLDL =
                         (from scheda in (SchedaMedico.Elements("SchedeDislipidemie")).Elements("SchedaDislipidemie")
                          where (scheda.Element("CalcoloRCVIndividualeCuoreISS") != null && double.TryParse(scheda.Element("CalcoloRCVIndividualeCuoreISS").Value, out tryDouble) && Convert.ToDouble(scheda.Element("CalcoloRCVIndividualeCuoreISS").Value) > 20) &&
                          (scheda.Element("Diabete") != null && bool.TryParse(scheda.Element("Diabete").Value, out tryBool) && Convert.ToBoolean(scheda.Element("Diabete").Value) == true) &&
                          (scheda.Element("ColesteroloLDL") != null && double.TryParse(scheda.Element("ColesteroloLDL").Value, out tryDouble) && Convert.ToDouble(scheda.Element("ColesteroloLDL").Value) > 100)
                          select new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita).Distinct(new AssistitiComparer());
 
-                    this.listAssistitiRCVDiabeteCLDL = schede_RCV_Mag20_diabete_CLDL2.ToList();
+                    this.listAssistitiRCVDiabeteCLDL = schede_RCV_Mag20_diabete_CLDL.ToList();
 
-                    labelPercentualePazientiConRCVMag20DiabeteCLDLMag100.Content = (Convert.ToDouble(schede_RCV_Mag20_diabete_CLDL2.Count()) / schede_distinct.Count()).ToString("P2");
-                    labelPercentualePazientiConRCVMag20DiabeteCLDLMag100.Tag = schede_RCV_Mag20_diabete_CLDL2.Count().ToString();
+                    labelPercentualePazientiConRCVMag20DiabeteCLDLMag100.Content = (Convert.ToDouble(schede_RCV_Mag20_diabete_CLDL.Count()) / schede_distinct.Count()).ToString("P2");
+                    labelPercentualePazientiConRCVMag20DiabeteCLDLMag100.Tag = schede_RCV_Mag20_diabete_CLDL.Count().ToString();
 
 
                     ///pazienti con RCV INDIVIDUALE >20 CON FR ASSOCIATI (diabete+PAS) 
-                    IEnumerable<Assistito> schede_RCV_Mag20_diabete_PAS2 =
+                    IEnumerable<Assistito> schede_RCV_Mag20_diabete_PAS =
                         (from scheda in (SchedaMedico.Elements("SchedeDislipidemie")).Elements("SchedaDislipidemie")
                          where (scheda.Element("CalcoloRCVIndividualeCuoreISS") != null && double.TryParse(scheda.Element("CalcoloRCVIndividualeCuoreISS").Value, out tryDouble) && Convert.ToDouble(scheda.Element("CalcoloRCVIndividualeCuoreISS").Value) > 20) &&
                          (scheda.Element("Diabete") != null && bool.TryParse(scheda.Element("Diabete").Value, out tryBool) && Convert.ToBoolean(scheda.Element("Diabete").Value) == true) &&
                          (scheda.Element("PASistolicaPrimaMisurazione") != null && double.TryParse(scheda.Element("PASistolicaPrimaMisurazione").Value, out tryDouble) && Convert.ToDouble(scheda.Element("PASistolicaPrimaMisurazione").Value) > 140)
                          select new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita).Distinct(new AssistitiComparer());
 
-                    this.listAssistitiRCVDiabetePAS = schede_RCV_Mag20_diabete_PAS2.ToList();
+                    this.listAssistitiRCVDiabetePAS = schede_RCV_Mag20_diabete_PAS.ToList();
 
-                    labelPercentualePazientiConRCVMag20DiabetePASMag140.Content = (Convert.ToDouble(schede_RCV_Mag20_diabete_PAS2.Count()) / schede_distinct.Count()).ToString("P2");
-                    labelPercentualePazientiConRCVMag20DiabetePASMag140.Tag = schede_RCV_Mag20_diabete_PAS2.Count().ToString();
+                    labelPercentualePazientiConRCVMag20DiabetePASMag140.Content = (Convert.ToDouble(schede_RCV_Mag20_diabete_PAS.Count()) / schede_distinct.Count()).ToString("P2");
+                    labelPercentualePazientiConRCVMag20DiabetePASMag140.Tag = schede_RCV_Mag20_diabete_PAS.Count().ToString();
 
                     ///pazienti con RCV INDIVIDUALE >20 CON FR ASSOCIATI (CLDL+PAS) 
                     IEnumerable<Assistito> schede_RCV_Mag20_CLDL_PAS =

@@ -88,7 +88,7 @@ namespace Quick_Dislipidemie_2
         {
             listOfAllButtons.AddRange(new Button[]
             {
-                btnFiltralabelPercentualePazientiRCVIndividualeISS20_30,
+                btnFiltraPercentualePazientiRCVIndividualeISS20_30,
                 btnFiltraPercentualeFemmine,
                 btnFiltraPercentualeMaschi,
                 btnFiltraPercentualePazientiBMI,

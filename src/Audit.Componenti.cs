@@ -18,7 +18,7 @@ namespace Quick_Dislipidemie_2
         internal Audit audit;
         internal DockPanel dockPanel;
 
-        internal MenuItem menuItemSalvaAuditXML, menuItemSalvaAuditAnonimoXML, menuItemSalvaRisultati, menuItemSalvaRisultatiNumerici, StampaAudit;
+        internal MenuItem menuItemSalvaAuditXML, menuItemSalvaAuditAnonimoXML, menuItemSalvaRisultati, menuItemSalvaRisultatiNumerici, menuItemStampaAudit;
 
         /// <summary>
         /// Every Schede/Risultati pair created through AggiungiRegione shares the same two
@@ -105,7 +105,7 @@ namespace Quick_Dislipidemie_2
         internal Button btnFiltraTotalePazientiRischioCV, btnFiltraPercentualePazientiConRegistrazioneRCVISS, btnFiltraPercentualePazientiConCalcoloRCVCartaISS,
             btnFiltraPercentualePazientiConCalcoloRCVIndividualeISS, btnFiltraPercentualePazientiConRegistrazioneLivelloRCVISS, btnFiltraPercentualePazientiRCVCartaISS5,
             btnFiltraPercentualePazientiRCVCartaISS5_20, btnFiltraPercentualePazientiRCVCartaISS20_30, btnFiltraPercentualePazientiRCVCartaISS30,
-            btnFiltraPercentualePazientiRCVIndividualeISS3, btnFiltraPercentualePazientiRCVIndividualeISS3_20, btnFiltralabelPercentualePazientiRCVIndividualeISS20_30,
+            btnFiltraPercentualePazientiRCVIndividualeISS3, btnFiltraPercentualePazientiRCVIndividualeISS3_20, btnFiltraPercentualePazientiRCVIndividualeISS20_30,
             btnFiltraPercentualePazientiRCVIndividualeISS30, btnFiltraPercentualePazientiConLivelloRCVPreTrattamentoAlto, btnFiltraPercentualePazientiConLivelloRCVPreTrattamentoMoltoAlto;
 
         //FR Multipli
@@ -197,7 +197,7 @@ namespace Quick_Dislipidemie_2
             AggiungiVoce(menuItemSalvataggi, out menuItemSalvaAuditAnonimoXML, menuItemSalvaAuditAnonimoXML_Click);
             AggiungiVoce(menuItemSalvataggi, out menuItemSalvaRisultati, menuItemSalvaRisultati_Click);
             AggiungiVoce(menuItemSalvataggi, out menuItemSalvaRisultatiNumerici, menuItemSalvaRisultatiNumerici_Click);
-            AggiungiVoce(menuItemSalvataggi, out StampaAudit, StampaAudit_Click);
+            AggiungiVoce(menuItemSalvataggi, out menuItemStampaAudit, StampaAudit_Click);
 
             //Spedizioni
             MenuItem menuItemSpedizioni = new MenuItem();
@@ -337,7 +337,7 @@ namespace Quick_Dislipidemie_2
             AggiungiFiltro(gridRischioCV, out labelPercentualePazientiRCVCartaISS30, out btnFiltraPercentualePazientiRCVCartaISS30, btnFiltraPercentualePazientiRCVCartaISS30_Click);
             AggiungiFiltro(gridRischioCV, out labelPercentualePazientiRCVIndividualeISS3, out btnFiltraPercentualePazientiRCVIndividualeISS3, btnFiltraPercentualePazientiRCVIndividualeISS3_Click);
             AggiungiFiltro(gridRischioCV, out labelPercentualePazientiRCVIndividualeISS3_20, out btnFiltraPercentualePazientiRCVIndividualeISS3_20, btnFiltraPercentualePazientiRCVIndividualeISS3_20_Click);
-            AggiungiFiltro(gridRischioCV, out labelPercentualePazientiRCVIndividualeISS20_30, out btnFiltralabelPercentualePazientiRCVIndividualeISS20_30, btnFiltraPercentualePazientiRCVIndividualeISS20_30_Click);
+            AggiungiFiltro(gridRischioCV, out labelPercentualePazientiRCVIndividualeISS20_30, out btnFiltraPercentualePazientiRCVIndividualeISS20_30, btnFiltraPercentualePazientiRCVIndividualeISS20_30_Click);
             AggiungiFiltro(gridRischioCV, out labelPercentualePazientiRCVIndividualeISS30, out btnFiltraPercentualePazientiRCVIndividualeISS30, btnFiltraPercentualePazientiRCVIndividualeISS30_Click);
             AggiungiFiltro(gridRischioCV, out labelPercentualePazientiConLivelloRCVPreTrattamentoAlto, out btnFiltraPercentualePazientiConLivelloRCVPreTrattamentoAlto, btnFiltraPercentualePazientiConLivelloRCVPreTrattamentoAlto_Click);
             AggiungiFiltro(gridRischioCV, out labelPercentualePazientiConLivelloRCVPreTrattamentoMoltoAlto, out btnFiltraPercentualePazientiConLivelloRCVPreTrattamentoMoltoAlto, btnFiltraPercentualePazientiConLivelloRCVPreTrattamentoMoltoAlto_Click);

@@ -20,9 +20,9 @@ namespace Quick_Dislipidemie_2
     {
         private void menuItemSalvaAuditAnonimoXML_Click(object sender, RoutedEventArgs e)
         {
-            XDocument labWorkFlow = new XDocument();
-            labWorkFlow.AddFirst(new XElement("SchedeDislipidemie"));
-            XElement rootNode = labWorkFlow.Root;
+            XDocument schedeAnonime = new XDocument();
+            schedeAnonime.AddFirst(new XElement("SchedeDislipidemie"));
+            XElement rootNode = schedeAnonime.Root;
             rootNode.Add(new XAttribute("versione", "1.0"));
 
             try
@@ -134,7 +134,7 @@ namespace Quick_Dislipidemie_2
                 // If the user cancels, nothing is saved and no message is shown.
                 if ((bool)saveFile.ShowDialog())
                 {
-                    labWorkFlow.Save(saveFile.FileName);
+                    schedeAnonime.Save(saveFile.FileName);
                 }
             }
             catch (Exception ex)

@@ -70,35 +70,35 @@ namespace Quick_Dislipidemie_2
                     RisultatiDislipidemieAuditRegistrazioniAnno risultatoRegistrazioniAnno = new RisultatiDislipidemieAuditRegistrazioniAnno();
                     RisultatiDislipidemieAuditRischioCV risultatoRischioCV = new RisultatiDislipidemieAuditRischioCV();
                     RisultatiDislipidemieAuditSesso risultatoSesso = new RisultatiDislipidemieAuditSesso();
-                    RisultatiDislipidemieAuditTotali risulatoTotali = new RisultatiDislipidemieAuditTotali();
+                    RisultatiDislipidemieAuditTotali risultatoTotali = new RisultatiDislipidemieAuditTotali();
                     risultatiAudit.versione = "1.0";
                     // Each figure is read from the Tag of its label, which holds the count, not
                     // the Content, which holds the percentage shown. A null Tag is sent as 0. A
                     // Tag that is not an integer string throws FormatException, and the catch ends
                     // the send with nothing transmitted.
-                    risulatoTotali.TotalePazientiGestitiQuick = labelRisultatoTotalePazienti.Tag != null ? Convert.ToInt32(labelRisultatoTotalePazienti.Tag.ToString()) : 0;
+                    risultatoTotali.TotalePazientiGestitiQuick = labelRisultatoTotalePazienti.Tag != null ? Convert.ToInt32(labelRisultatoTotalePazienti.Tag.ToString()) : 0;
                     // An empty box leaves TotaleAssistitiSpecified false, and the XML serializer
                     // then leaves the element out. So "not entered" reaches the service as
                     // missing, not as 0. Text that is not a number, including spaces, throws and
                     // stops the send.
                     if (textBoxTotaleAssistiti.Text != string.Empty)
                     {
-                        risulatoTotali.TotaleAssistiti = Convert.ToInt32(textBoxTotaleAssistiti.Text);
+                        risultatoTotali.TotaleAssistiti = Convert.ToInt32(textBoxTotaleAssistiti.Text);
                         // Without this flag the serializer skips TotaleAssistiti even when a value
                         // was set.
-                        risulatoTotali.TotaleAssistitiSpecified = true;
+                        risultatoTotali.TotaleAssistitiSpecified = true;
                     }
                     if (textBoxTotaleDislipidemie.Text != string.Empty)
                     {
-                        risulatoTotali.TotaleAssistitiDislipidemie = Convert.ToInt32(textBoxTotaleDislipidemie.Text);
+                        risultatoTotali.TotaleAssistitiDislipidemie = Convert.ToInt32(textBoxTotaleDislipidemie.Text);
                         // Same rule as above. Only a non-empty box marks the field to be
                         // serialized.
-                        risulatoTotali.TotaleAssistitiDislipidemieSpecified = true;
+                        risultatoTotali.TotaleAssistitiDislipidemieSpecified = true;
                     }
                     // Every section of the result is sent as a one-element array. The service type
                     // declares these as arrays, and only index 0 is ever filled.
                     risultatiAudit.Totali = new RisultatiDislipidemieAuditTotali[1];
-                    risultatiAudit.Totali[0] = risulatoTotali;
+                    risultatiAudit.Totali[0] = risultatoTotali;
 
                     // The counts are read as integers only. A Tag holding a decimal such as "12.5"
                     // throws instead of being rounded.

@@ -22,7 +22,7 @@ namespace Quick_Dislipidemie_2
         private void menuItemSpedisciSchedeAuditDislipidemieValtaviaTest_Click(object sender, RoutedEventArgs e)
         {
             bool loginOk = false;
-            string pazienteText = string.Empty;
+            string riassuntoDati = string.Empty;
 
             try
             {
@@ -37,8 +37,8 @@ namespace Quick_Dislipidemie_2
 
                 if (loginOk)
                 {
-                    pazienteText = RiassuntoDatiValtavia();
-                    RiassuntoInvio riepilogo = new RiassuntoInvio(pazienteText);
+                    riassuntoDati = RiassuntoDatiValtavia();
+                    RiassuntoInvio riepilogo = new RiassuntoInvio(riassuntoDati);
                     riepilogo.ShowDialog();
                     if (riepilogo.DialogResult == true)
                         loginOk = true;

@@ -25,11 +25,11 @@ namespace Quick_Dislipidemie_2 {
 		/// </summary>
 		private void EsportaSchedaExcel_Click(object sender, RoutedEventArgs e) {
 			try {
-				DirectoryInfo appDataDirectory = new DirectoryInfo(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal));
+				DirectoryInfo cartellaDocumenti = new DirectoryInfo(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal));
 				// The data folder under the user's documents is created here too, so the export
 				// also leaves that folder in place; CreateSubdirectory does nothing if it already
 				// exists.
-				appDataDirectory.CreateSubdirectory("belraRio\\QuickDislipidemie 2");
+				cartellaDocumenti.CreateSubdirectory("belraRio\\QuickDislipidemie 2");
 
 				SaveFileDialog saveFileDialog = new SaveFileDialog();
 
@@ -246,8 +246,8 @@ namespace Quick_Dislipidemie_2 {
 				exitFromMenu = true;
 				if (!LicenzaScaduta())
 				try {
-					DirectoryInfo appDataDirectory = new DirectoryInfo(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal));
-					appDataDirectory.CreateSubdirectory("belraRio\\QuickDislipidemie 2");
+					DirectoryInfo cartellaDocumenti = new DirectoryInfo(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal));
+					cartellaDocumenti.CreateSubdirectory("belraRio\\QuickDislipidemie 2");
 
 					docScheda.Save((System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal).EndsWith("\\")
 						? System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + @"belraRio\QuickDislipidemie 2\SchedaDislipidemieOutput.xml"
@@ -269,8 +269,8 @@ namespace Quick_Dislipidemie_2 {
 			exitFromMenu = true;
 			XDocument docScheda = CreaSchedaDislipidemieXMLVuota();
 			try {
-				DirectoryInfo appDataDirectory = new DirectoryInfo(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal));
-				appDataDirectory.CreateSubdirectory("belraRio\\QuickDislipidemie 2");
+				DirectoryInfo cartellaDocumenti = new DirectoryInfo(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal));
+				cartellaDocumenti.CreateSubdirectory("belraRio\\QuickDislipidemie 2");
 
 				docScheda.Save((System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal).EndsWith("\\")
 					? System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + @"belraRio\QuickDislipidemie 2\SchedaDislipidemieOutput.xml"
@@ -485,8 +485,8 @@ namespace Quick_Dislipidemie_2 {
 				// without choosing a record.
 				if (App.ImportScheda != String.Empty) {
 					// Deve importare un xml con un ID specificato
-					var schedaIpertensione = from scheda in schede where scheda.CodiceFiscale == App.ImportScheda && scheda.DataVisita == App.ImportData select scheda;
-					ImportaSchedaDislipidemie(schedaIpertensione.First());
+					var schedaSelezionata = from scheda in schede where scheda.CodiceFiscale == App.ImportScheda && scheda.DataVisita == App.ImportData select scheda;
+					ImportaSchedaDislipidemie(schedaSelezionata.First());
 				} else {
 					MessageBox.Show("Non risulta selezionata nessuna scheda.", "Attenzione", MessageBoxButton.OK, MessageBoxImage.Exclamation);
 				}

@@ -318,15 +318,15 @@ namespace Quick_Dislipidemie_2
                     BMI.Cells.Add(new WorksheetCell(textBoxBMI_24mesi.Text, "Default"));
 
                     // Riga circonferenza vita
-                    WorksheetRow CircorferenzaVita = sheet.Table.Rows.Add();
-                    CircorferenzaVita.Cells.Add(new WorksheetCell("Circonferenza Vita", "StileLeft"));
-                    CircorferenzaVita.Cells.Add(new WorksheetCell(textBoxCirconferenzaVita_3mesi.Text, "Default"));
-                    CircorferenzaVita.Cells.Add(new WorksheetCell(textBoxCirconferenzaVita_6mesi.Text, "Default"));
-                    CircorferenzaVita.Cells.Add(new WorksheetCell(textBoxCirconferenzaVita_9mesi.Text, "Default"));
-                    CircorferenzaVita.Cells.Add(new WorksheetCell(textBoxCirconferenzaVita_12mesi.Text, "Default"));
-                    CircorferenzaVita.Cells.Add(new WorksheetCell(textBoxCirconferenzaVita_15mesi.Text, "Default"));
-                    CircorferenzaVita.Cells.Add(new WorksheetCell(textBoxCirconferenzaVita_18mesi.Text, "Default"));
-                    CircorferenzaVita.Cells.Add(new WorksheetCell(textBoxCirconferenzaVita_24mesi.Text, "Default"));
+                    WorksheetRow CirconferenzaVita = sheet.Table.Rows.Add();
+                    CirconferenzaVita.Cells.Add(new WorksheetCell("Circonferenza Vita", "StileLeft"));
+                    CirconferenzaVita.Cells.Add(new WorksheetCell(textBoxCirconferenzaVita_3mesi.Text, "Default"));
+                    CirconferenzaVita.Cells.Add(new WorksheetCell(textBoxCirconferenzaVita_6mesi.Text, "Default"));
+                    CirconferenzaVita.Cells.Add(new WorksheetCell(textBoxCirconferenzaVita_9mesi.Text, "Default"));
+                    CirconferenzaVita.Cells.Add(new WorksheetCell(textBoxCirconferenzaVita_12mesi.Text, "Default"));
+                    CirconferenzaVita.Cells.Add(new WorksheetCell(textBoxCirconferenzaVita_15mesi.Text, "Default"));
+                    CirconferenzaVita.Cells.Add(new WorksheetCell(textBoxCirconferenzaVita_18mesi.Text, "Default"));
+                    CirconferenzaVita.Cells.Add(new WorksheetCell(textBoxCirconferenzaVita_24mesi.Text, "Default"));
 
                     // Riga fumo
                     WorksheetRow Fumo = sheet.Table.Rows.Add();
@@ -362,19 +362,19 @@ namespace Quick_Dislipidemie_2
                     PAD.Cells.Add(new WorksheetCell(textBoxPAD_24mesi.Text, "Default"));
 
                     // Riga Colesterolo Totale
-                    WorksheetRow CttotaleTotale = sheet.Table.Rows.Add();
-                    CttotaleTotale.Cells.Add(new WorksheetCell("Colesterolo Totale", "StileLeft"));
+                    WorksheetRow CtTotale = sheet.Table.Rows.Add();
+                    CtTotale.Cells.Add(new WorksheetCell("Colesterolo Totale", "StileLeft"));
                     // Rows from here on have no value at 3, 9 and 15 months. The grey empty cells
                     // hold those positions so each value stays under its own header. There are 8
                     // cells in each row: one label plus 7 periods. Dropping a placeholder shifts
                     // every later value one column to the left.
-                    CttotaleTotale.Cells.Add(new WorksheetCell("", "StileEsamiGrigio"));
-                    CttotaleTotale.Cells.Add(new WorksheetCell(textBoxColesteroloTotale_6mesi.Text, "Default"));
-                    CttotaleTotale.Cells.Add(new WorksheetCell("", "StileEsamiGrigio"));
-                    CttotaleTotale.Cells.Add(new WorksheetCell(textBoxColesteroloTotale_12mesi.Text, "Default"));
-                    CttotaleTotale.Cells.Add(new WorksheetCell("", "StileEsamiGrigio"));
-                    CttotaleTotale.Cells.Add(new WorksheetCell(textBoxColesteroloTotale_18mesi.Text, "Default"));
-                    CttotaleTotale.Cells.Add(new WorksheetCell(textBoxColesteroloTotale_24mesi.Text, "Default"));
+                    CtTotale.Cells.Add(new WorksheetCell("", "StileEsamiGrigio"));
+                    CtTotale.Cells.Add(new WorksheetCell(textBoxColesteroloTotale_6mesi.Text, "Default"));
+                    CtTotale.Cells.Add(new WorksheetCell("", "StileEsamiGrigio"));
+                    CtTotale.Cells.Add(new WorksheetCell(textBoxColesteroloTotale_12mesi.Text, "Default"));
+                    CtTotale.Cells.Add(new WorksheetCell("", "StileEsamiGrigio"));
+                    CtTotale.Cells.Add(new WorksheetCell(textBoxColesteroloTotale_18mesi.Text, "Default"));
+                    CtTotale.Cells.Add(new WorksheetCell(textBoxColesteroloTotale_24mesi.Text, "Default"));
 
                     // Riga Colesterolo HDL
                     WorksheetRow CtHDL = sheet.Table.Rows.Add();
@@ -432,15 +432,15 @@ namespace Quick_Dislipidemie_2
                     TerapiaIpocolesterol.Cells.Add(new WorksheetCell(textBoxTerapiaIpocolesterolemizzante_24mesi.Text, "Default"));
 
                     // Riga RCV Carta Cuore
-                    WorksheetRow HDLRow = sheet.Table.Rows.Add();
-                    HDLRow.Cells.Add(new WorksheetCell("RCV Carta Cuore", "StileLeft"));
-                    HDLRow.Cells.Add(new WorksheetCell("", "StileEsamiGrigio"));
-                    HDLRow.Cells.Add(new WorksheetCell(textBoxRCVCartaCuore_6mesi.Text, "Default"));
-                    HDLRow.Cells.Add(new WorksheetCell("", "StileEsamiGrigio"));
-                    HDLRow.Cells.Add(new WorksheetCell(textBoxRCVCartaCuore_12mesi.Text, "Default"));
-                    HDLRow.Cells.Add(new WorksheetCell("", "StileEsamiGrigio"));
-                    HDLRow.Cells.Add(new WorksheetCell(textBoxRCVCartaCuore_18mesi.Text, "Default"));
-                    HDLRow.Cells.Add(new WorksheetCell(textBoxRCVCartaCuore_24mesi.Text, "Default"));
+                    WorksheetRow RCVCarta = sheet.Table.Rows.Add();
+                    RCVCarta.Cells.Add(new WorksheetCell("RCV Carta Cuore", "StileLeft"));
+                    RCVCarta.Cells.Add(new WorksheetCell("", "StileEsamiGrigio"));
+                    RCVCarta.Cells.Add(new WorksheetCell(textBoxRCVCartaCuore_6mesi.Text, "Default"));
+                    RCVCarta.Cells.Add(new WorksheetCell("", "StileEsamiGrigio"));
+                    RCVCarta.Cells.Add(new WorksheetCell(textBoxRCVCartaCuore_12mesi.Text, "Default"));
+                    RCVCarta.Cells.Add(new WorksheetCell("", "StileEsamiGrigio"));
+                    RCVCarta.Cells.Add(new WorksheetCell(textBoxRCVCartaCuore_18mesi.Text, "Default"));
+                    RCVCarta.Cells.Add(new WorksheetCell(textBoxRCVCartaCuore_24mesi.Text, "Default"));
 
                     // Riga Rischio cardiovascolare individuale
                     WorksheetRow RCVind = sheet.Table.Rows.Add();

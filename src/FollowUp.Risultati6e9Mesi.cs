@@ -24,7 +24,7 @@ namespace Quick_Dislipidemie_2
                 // counted from DateTime.Now including the time of day: a visit 90.5 days old is
                 // kept, one exactly 90.0 days old is not. Visits with no date, an unparsable date
                 // or no CodiceFiscale are dropped, as are visits for another patient.
-                var sottoStoiciPreCedenti = from scheda in elencoSchede.Elements("SchedeDislipidemie").Elements("SchedaDislipidemie")
+                var schedePrecedenti = from scheda in elencoSchede.Elements("SchedeDislipidemie").Elements("SchedaDislipidemie")
                                             where
                                                       scheda.Element("DataVisita") != null &&
                                                       DateTime.TryParse(scheda.Element("DataVisita").Value, out resultTryDateTime)
@@ -40,7 +40,7 @@ namespace Quick_Dislipidemie_2
                 // Newest visit first, so First() below takes the most recent value. The query is
                 // deferred: every Count, Where and First runs it again and builds new Assistito
                 // objects each time.
-                var sbocchettaPreCedenti = sottoStoiciPreCedenti.OrderByDescending(scheda => scheda.DataVisita);
+                var schedePrecedentiOrdinate = schedePrecedenti.OrderByDescending(scheda => scheda.DataVisita);
 
                 // Current visits come from the input document with no date or patient filter and
                 // no ordering, so First() follows document order.
@@ -49,20 +49,20 @@ namespace Quick_Dislipidemie_2
 
 
                 // With no past visit in this window the comparison boxes are left as they were.
-                if (sbocchettaPreCedenti.Count() > 0)
+                if (schedePrecedentiOrdinate.Count() > 0)
                 {
 
                     // Each field takes its own most recent non-empty value, so one row of boxes
                     // can mix values from different visits. For example, BMI can come from a visit
                     // 100 days old and waist size from one 150 days old.
-                    textBoxBMI_6mesi.Text = sbocchettaPreCedenti.Where(scheda => scheda.BMIString != string.Empty).ToList().Count != 0 ? sbocchettaPreCedenti.Where(scheda => scheda.BMIString != string.Empty).First().BMIString : string.Empty;
-                    textBoxCirconferenzaVita_6mesi.Text = sbocchettaPreCedenti.Where(scheda => scheda.CirconferenzaAddomeString != string.Empty).ToList().Count != 0 ? sbocchettaPreCedenti.Where(scheda => scheda.CirconferenzaAddomeString != string.Empty).First().CirconferenzaAddomeString : string.Empty;
-                    textBoxPAS_6mesi.Text = sbocchettaPreCedenti.Where(scheda => scheda.PASString != string.Empty).ToList().Count != 0 ? sbocchettaPreCedenti.Where(scheda => scheda.PASString != string.Empty).First().PASString : string.Empty;
-                    textBoxPAD_6mesi.Text = sbocchettaPreCedenti.Where(scheda => scheda.PADString != string.Empty).ToList().Count != 0 ? sbocchettaPreCedenti.Where(scheda => scheda.PADString != string.Empty).First().PADString : string.Empty;
+                    textBoxBMI_6mesi.Text = schedePrecedentiOrdinate.Where(scheda => scheda.BMIString != string.Empty).ToList().Count != 0 ? schedePrecedentiOrdinate.Where(scheda => scheda.BMIString != string.Empty).First().BMIString : string.Empty;
+                    textBoxCirconferenzaVita_6mesi.Text = schedePrecedentiOrdinate.Where(scheda => scheda.CirconferenzaAddomeString != string.Empty).ToList().Count != 0 ? schedePrecedentiOrdinate.Where(scheda => scheda.CirconferenzaAddomeString != string.Empty).First().CirconferenzaAddomeString : string.Empty;
+                    textBoxPAS_6mesi.Text = schedePrecedentiOrdinate.Where(scheda => scheda.PASString != string.Empty).ToList().Count != 0 ? schedePrecedentiOrdinate.Where(scheda => scheda.PASString != string.Empty).First().PASString : string.Empty;
+                    textBoxPAD_6mesi.Text = schedePrecedentiOrdinate.Where(scheda => scheda.PADString != string.Empty).ToList().Count != 0 ? schedePrecedentiOrdinate.Where(scheda => scheda.PADString != string.Empty).First().PADString : string.Empty;
                     // A visit counts as a smoker when Fumo, written in lower case, is anything but
                     // "false". A "true" value is shown as "Sì". Any other text is shown in lower
                     // case. When every visit reads "false", the box shows "No".
-                    textBoxFumo_6mesi.Text = sbocchettaPreCedenti.Where(scheda => scheda.Fumo.ToString().ToLower() != "false").ToList().Count != 0 ? sbocchettaPreCedenti.Where(scheda => scheda.Fumo.ToString().ToLower() != "false").First().Fumo.ToString().ToLower().Replace("true", "Sì") : "No";
+                    textBoxFumo_6mesi.Text = schedePrecedentiOrdinate.Where(scheda => scheda.Fumo.ToString().ToLower() != "false").ToList().Count != 0 ? schedePrecedentiOrdinate.Where(scheda => scheda.Fumo.ToString().ToLower() != "false").First().Fumo.ToString().ToLower().Replace("true", "Sì") : "No";
                 }
 
                 // With no current visit the lipid, therapy and risk boxes are left as they were.
@@ -105,7 +105,7 @@ namespace Quick_Dislipidemie_2
                 // Same filter as the 6-month view, shifted to visits older than 180 days and at
                 // most 270 days old. The bounds meet, so a visit falls in at most one of the two
                 // views: 180.0 days goes to the 6-month view, 180.1 days to this one.
-                var sottoStoiciPreCedenti = from scheda in elencoSchede.Elements("SchedeDislipidemie").Elements("SchedaDislipidemie")
+                var schedePrecedenti = from scheda in elencoSchede.Elements("SchedeDislipidemie").Elements("SchedaDislipidemie")
                                             where
                                                       scheda.Element("DataVisita") != null &&
                                                       DateTime.TryParse(scheda.Element("DataVisita").Value, out resultTryDateTime) &&
@@ -117,19 +117,19 @@ namespace Quick_Dislipidemie_2
                                             select new Assistito(scheda);
 
                 // Newest first, so each box shows the latest non-empty value from this window.
-                var sbocchettaPreCedenti = sottoStoiciPreCedenti.OrderByDescending(scheda => scheda.DataVisita);
+                var schedePrecedentiOrdinate = schedePrecedenti.OrderByDescending(scheda => scheda.DataVisita);
 
 
                 // This view fills only weight index, waist, blood pressure and smoking. The lipid
                 // and risk boxes are filled only by the 6-month method.
-                if (sbocchettaPreCedenti.Count() > 0)
+                if (schedePrecedentiOrdinate.Count() > 0)
                 {
 
-                    textBoxBMI_9mesi.Text = sbocchettaPreCedenti.Where(scheda => scheda.BMIString != string.Empty).ToList().Count != 0 ? sbocchettaPreCedenti.Where(scheda => scheda.BMIString != string.Empty).First().BMIString : string.Empty;
-                    textBoxCirconferenzaVita_9mesi.Text = sbocchettaPreCedenti.Where(scheda => scheda.CirconferenzaAddomeString != string.Empty).ToList().Count != 0 ? sbocchettaPreCedenti.Where(scheda => scheda.CirconferenzaAddomeString != string.Empty).First().CirconferenzaAddomeString : string.Empty;
-                    textBoxPAS_9mesi.Text = sbocchettaPreCedenti.Where(scheda => scheda.PASString != string.Empty).ToList().Count != 0 ? sbocchettaPreCedenti.Where(scheda => scheda.PASString != string.Empty).First().PASString : string.Empty;
-                    textBoxPAD_9mesi.Text = sbocchettaPreCedenti.Where(scheda => scheda.PADString != string.Empty).ToList().Count != 0 ? sbocchettaPreCedenti.Where(scheda => scheda.PADString != string.Empty).First().PADString : string.Empty;
-                    textBoxFumo_9mesi.Text = sbocchettaPreCedenti.Where(scheda => scheda.Fumo.ToString().ToLower() != "false").ToList().Count != 0 ? sbocchettaPreCedenti.Where(scheda => scheda.Fumo.ToString().ToLower() != "false").First().Fumo.ToString().ToLower().Replace("true", "Sì") : "No";
+                    textBoxBMI_9mesi.Text = schedePrecedentiOrdinate.Where(scheda => scheda.BMIString != string.Empty).ToList().Count != 0 ? schedePrecedentiOrdinate.Where(scheda => scheda.BMIString != string.Empty).First().BMIString : string.Empty;
+                    textBoxCirconferenzaVita_9mesi.Text = schedePrecedentiOrdinate.Where(scheda => scheda.CirconferenzaAddomeString != string.Empty).ToList().Count != 0 ? schedePrecedentiOrdinate.Where(scheda => scheda.CirconferenzaAddomeString != string.Empty).First().CirconferenzaAddomeString : string.Empty;
+                    textBoxPAS_9mesi.Text = schedePrecedentiOrdinate.Where(scheda => scheda.PASString != string.Empty).ToList().Count != 0 ? schedePrecedentiOrdinate.Where(scheda => scheda.PASString != string.Empty).First().PASString : string.Empty;
+                    textBoxPAD_9mesi.Text = schedePrecedentiOrdinate.Where(scheda => scheda.PADString != string.Empty).ToList().Count != 0 ? schedePrecedentiOrdinate.Where(scheda => scheda.PADString != string.Empty).First().PADString : string.Empty;
+                    textBoxFumo_9mesi.Text = schedePrecedentiOrdinate.Where(scheda => scheda.Fumo.ToString().ToLower() != "false").ToList().Count != 0 ? schedePrecedentiOrdinate.Where(scheda => scheda.Fumo.ToString().ToLower() != "false").First().Fumo.ToString().ToLower().Replace("true", "Sì") : "No";
                 }
 
             }

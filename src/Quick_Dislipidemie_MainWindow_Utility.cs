@@ -182,14 +182,14 @@ namespace Quick_Dislipidemie_2
 
         }
 
-        public object[] ConvertBack(object value, System.Type[] tagetTypes, object parameter, System.Globalization.CultureInfo culture) { throw new NotSupportedException(); }
+        public object[] ConvertBack(object value, System.Type[] targetTypes, object parameter, System.Globalization.CultureInfo culture) { throw new NotSupportedException(); }
     }
 
     public class textBoxReportConverter : System.Windows.Data.IMultiValueConverter
     {
         public object Convert(object[] values, System.Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            string htmlStr =
+            string testoReport =
 "Nome: " + values[28].ToString()
 + " - Cognome: " + values[29].ToString()
 + " - C.F.: " + values[30].ToString()
@@ -223,12 +223,12 @@ namespace Quick_Dislipidemie_2
 + " - Sesso: " + values[26].ToString()
 + " - Fumo: " + values[27].ToString()
 + " - ";
-              htmlStr= htmlStr.Replace("True", "Sì");
-               htmlStr = htmlStr.Replace("False", "No");
+              testoReport= testoReport.Replace("True", "Sì");
+               testoReport = testoReport.Replace("False", "No");
 
-                return htmlStr;
+                return testoReport;
         }
-        public object[] ConvertBack(object value, System.Type[] tagetTypes, object parameter, System.Globalization.CultureInfo culture) { throw new NotSupportedException(); }
+        public object[] ConvertBack(object value, System.Type[] targetTypes, object parameter, System.Globalization.CultureInfo culture) { throw new NotSupportedException(); }
     }
     public class datePickerConverter : System.Windows.Data.IValueConverter
     {

@@ -67,16 +67,16 @@ namespace Quick_Dislipidemie_2
 
             foreach (Assistito assistito in patients)
             {
-                RegistroPatologia result1 = new RegistroPatologia();
+                RegistroPatologia voceRegistro = new RegistroPatologia();
 
                 // Si riempiono le caselle del registro
-                result1.Cognome = assistito.Cognome;
-                result1.Nome = assistito.Nome;
-                result1.CodiceFiscale = assistito.CodiceFiscale;
-                result1.CodicePaziente = assistito.CodicePaziente;
-                result1.DataVisita = assistito.DataVisita;
-                result1.Età = assistito.Età;
-                result1.Sesso = assistito.Sesso;
+                voceRegistro.Cognome = assistito.Cognome;
+                voceRegistro.Nome = assistito.Nome;
+                voceRegistro.CodiceFiscale = assistito.CodiceFiscale;
+                voceRegistro.CodicePaziente = assistito.CodicePaziente;
+                voceRegistro.DataVisita = assistito.DataVisita;
+                voceRegistro.Età = assistito.Età;
+                voceRegistro.Sesso = assistito.Sesso;
 
                 // RCV Carta Cuore
                 var data_carta = from scheda in schede.Elements("SchedeDislipidemie").Elements("SchedaDislipidemie")
@@ -88,7 +88,7 @@ namespace Quick_Dislipidemie_2
                 // score, RCVCarta is left as RegistroPatologia sets it.
                 if (data_carta.Count() > 0)
                 {
-                    result1.RCVCarta = data_carta.First().RCVCarta;
+                    voceRegistro.RCVCarta = data_carta.First().RCVCarta;
                 }
 
                 // RCV Individuale
@@ -99,14 +99,14 @@ namespace Quick_Dislipidemie_2
                             select s;
                 if (data_rcv_individuale.Count() > 0)
                 {
-                    result1.RCVIndividuale = data_rcv_individuale.First().RCVIndividuale;
+                    voceRegistro.RCVIndividuale = data_rcv_individuale.First().RCVIndividuale;
 
                 }
                 else
                 {
                     // NaN marks "never measured" for numeric fields. The ...String properties
                     // shown and exported are derived from these values.
-                    result1.RCVIndividuale = Double.NaN;
+                    voceRegistro.RCVIndividuale = Double.NaN;
                 }
 
                 // Diabete
@@ -117,7 +117,7 @@ namespace Quick_Dislipidemie_2
                             select s;
                 if (data_diabete.Count() > 0)
                 {
-                    result1.Diabete = data_diabete.First().Diabete;
+                    voceRegistro.Diabete = data_diabete.First().Diabete;
                 }
 
                 // Fumo
@@ -129,7 +129,7 @@ namespace Quick_Dislipidemie_2
                 if (data_fumo.Count() > 0)
                 {
                     // Fumo is stored in the register as text.
-                    result1.Fumo = data_fumo.First().Fumo.ToString();
+                    voceRegistro.Fumo = data_fumo.First().Fumo.ToString();
                 }
 
                 // PA Sistolica 1
@@ -140,11 +140,11 @@ namespace Quick_Dislipidemie_2
                              select s;
                 if (data_paSistolica1.Count() > 0)
                 {
-                    result1.PAS = data_paSistolica1.First().PAS;
+                    voceRegistro.PAS = data_paSistolica1.First().PAS;
                 }
                 else
                 {
-                    result1.PAS = Double.NaN;
+                    voceRegistro.PAS = Double.NaN;
                 }
 
                 // PA Sistolica 2
@@ -155,11 +155,11 @@ namespace Quick_Dislipidemie_2
                              select s;
                 if (data_paSistolica2.Count() > 0)
                 {
-                    result1.PAS2 = data_paSistolica2.First().PAS2;
+                    voceRegistro.PAS2 = data_paSistolica2.First().PAS2;
                 }
                 else
                 {
-                    result1.PAS2 = Double.NaN;
+                    voceRegistro.PAS2 = Double.NaN;
                 }
 
                 // ColesteroloTotale
@@ -170,11 +170,11 @@ namespace Quick_Dislipidemie_2
                             select s;
                 if (data_colTotale.Count() > 0)
                 {
-                    result1.ColesteroloTotale = data_colTotale.First().ColesteroloTotale;
+                    voceRegistro.ColesteroloTotale = data_colTotale.First().ColesteroloTotale;
                 }
                 else
                 {
-                    result1.ColesteroloTotale = Double.NaN;
+                    voceRegistro.ColesteroloTotale = Double.NaN;
                 }
 
                 // Colesterolo LDL
@@ -185,11 +185,11 @@ namespace Quick_Dislipidemie_2
                                       select s;
                 if (data_colesteroloLDL.Count() > 0)
                 {
-                    result1.ColesteroloLDL = data_colesteroloLDL.First().ColesteroloLDL;
+                    voceRegistro.ColesteroloLDL = data_colesteroloLDL.First().ColesteroloLDL;
                 }
                 else
                 {
-                    result1.ColesteroloLDL = Double.NaN;
+                    voceRegistro.ColesteroloLDL = Double.NaN;
                 }
 
                 // Colesterolo HDL
@@ -200,11 +200,11 @@ namespace Quick_Dislipidemie_2
                                          select s;
                 if (data_colesteroloHDL.Count() > 0)
                 {
-                    result1.ColesteroloHDL = data_colesteroloHDL.First().ColesteroloHDL;
+                    voceRegistro.ColesteroloHDL = data_colesteroloHDL.First().ColesteroloHDL;
                 }
                 else
                 {
-                    result1.ColesteroloHDL = Double.NaN;
+                    voceRegistro.ColesteroloHDL = Double.NaN;
                 }
 
                 // Trigliceridemia
@@ -215,11 +215,11 @@ namespace Quick_Dislipidemie_2
                                          select s;
                 if (data_trigliceridemia.Count() > 0)
                 {
-                    result1.Trigliceridemia = data_trigliceridemia.First().Trigliceridemia;
+                    voceRegistro.Trigliceridemia = data_trigliceridemia.First().Trigliceridemia;
                 }
                 else
                 {
-                    result1.Trigliceridemia = Double.NaN;
+                    voceRegistro.Trigliceridemia = Double.NaN;
                 }
                 
                 // TerapiaAntiipertensivaInCorso
@@ -230,7 +230,7 @@ namespace Quick_Dislipidemie_2
                             select s;
                 if (data_terapiaIpertensiva.Count() > 0)
                 {
-                    result1.TerapiaIpertensiva = data_terapiaIpertensiva.First().TerapiaIpertensiva;
+                    voceRegistro.TerapiaIpertensiva = data_terapiaIpertensiva.First().TerapiaIpertensiva;
                 }
 
                 // Telefono
@@ -241,7 +241,7 @@ namespace Quick_Dislipidemie_2
                             select s;
                 if (data_telefono.Count() > 0)
                 {
-                    result1.Telefono = data_telefono.First().Telefono;
+                    voceRegistro.Telefono = data_telefono.First().Telefono;
                 }
 
                 // Consenso
@@ -254,11 +254,11 @@ namespace Quick_Dislipidemie_2
                 {
                     // The register's Consenso is filled from ConsensoInformato, even though the
                     // filter tests the ConsensoGestioneIntegrata element.
-                    result1.Consenso = data_consenso.First().ConsensoInformato;
+                    voceRegistro.Consenso = data_consenso.First().ConsensoInformato;
                 }
 
                 // Rows are added in the same order as the distinct patients, latest visit first.
-                registro.Add(result1);
+                registro.Add(voceRegistro);
             }
         }
 

@@ -91,10 +91,10 @@ namespace Quick_Dislipidemie_2
                     new XElement("ConsensoGestioneIntegrata","")));
             }
 
-            XDocument sDInputXMLVuota = RecuperaValoriPrecedenti(sDInputXML);
+            XDocument sDInputXMLConValoriPrecedenti = RecuperaValoriPrecedenti(sDInputXML);
             // Controls bound through the DataContext read from the document returned by
             // RecuperaValoriPrecedenti, not from the raw loaded input.
-            this.window1.DataContext = sDInputXMLVuota;
+            this.window1.DataContext = sDInputXMLConValoriPrecedenti;
 
             // Everything below shares one try block. The first exception skips every later step:
             // author, title, output file and prescription list.
@@ -121,7 +121,7 @@ namespace Quick_Dislipidemie_2
                 }
             
                 //Fill Nome and Cognome salvati in \My Documents\belraRio\QuickDislipidemie 2\SchedaDislipidemieInput.xml (OPZIONALE)
-                XElement root_SDInputXML = sDInputXMLVuota.Root;
+                XElement root_SDInputXML = sDInputXMLConValoriPrecedenti.Root;
                 // These null checks make Nome, Cognome and CodiceFiscale optional for the first*
                 // fields only.
                 if(root_SDInputXML.Element("Nome") == null)
@@ -162,16 +162,16 @@ namespace Quick_Dislipidemie_2
                 this.window1.Title = "Quick Dislipidemie 2 - " + nome + " " + cognome + " " + dataVisita;
 
                 //Create the SchedaDislipidemieOutput.xml empty
-                XDocument foo = CreaSchedaDislipidemieXMLVuota();
+                XDocument schedaVuota = CreaSchedaDislipidemieXMLVuota();
                 // The output file is overwritten with an empty template whose salvata attribute is
                 // false, so a leftover output from an earlier run is replaced each time the window
                 // opens.
-                foo.Save(((System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal).EndsWith(@"\")) ? System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + @"belraRio\QuickDislipidemie 2\SchedaDislipidemieOutput.xml" : System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + @"\belraRio\QuickDislipidemie 2\SchedaDislipidemieOutput.xml"));
+                schedaVuota.Save(((System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal).EndsWith(@"\")) ? System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + @"belraRio\QuickDislipidemie 2\SchedaDislipidemieOutput.xml" : System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + @"\belraRio\QuickDislipidemie 2\SchedaDislipidemieOutput.xml"));
 
                 // Prescriptions are listed newest first, ordered by the parsed prescription date.
                 // With no Farmaci element the sequence is empty and the list gets no items.
                 IOrderedEnumerable<Farmaco> querySortedElements =
-                    from farmaco in sDInputXMLVuota.Elements("SchedaDislipidemie").Elements("Farmaci").Elements("Farmaco")
+                    from farmaco in sDInputXMLConValoriPrecedenti.Elements("SchedaDislipidemie").Elements("Farmaci").Elements("Farmaco")
                     select new Farmaco(farmaco) into farmaco
                     orderby farmaco.DataPrescrizioneDateTime descending
                     select farmaco;

@@ -169,10 +169,10 @@ namespace Quick_Dislipidemie_2
 
 				if (result == MessageBoxResult.Yes)
 				{
-					Credentials dialogProcessingComm = new Credentials();
-					dialogProcessingComm.ShowDialog();
+					Credentials credenziali = new Credentials();
+					credenziali.ShowDialog();
 
-					bool? resultCredentials = dialogProcessingComm.DialogResult;
+					bool? resultCredentials = credenziali.DialogResult;
 					// DialogResult is nullable; only an explicit true from the Credentials dialog
 					// allows the send, while closing the dialog or cancelling gives false or null.
 					if (resultCredentials == true && resultCredentials.HasValue)
@@ -187,8 +187,8 @@ namespace Quick_Dislipidemie_2
 						// The username and password are expected to have been filled into
 						// wsCredentials by the Credentials dialog just shown.
 						NetworkCredential nc = new NetworkCredential(wsCredentials.wsUsername, wsCredentials.wsPassword);
-						Uri proxyuri = new Uri(ws.Url);
-						ICredentials credentials = nc.GetCredential(proxyuri, "Basic");
+						Uri uriServizio = new Uri(ws.Url);
+						ICredentials credentials = nc.GetCredential(uriServizio, "Basic");
 						ws.Credentials = credentials;
 						// PreAuthenticate sends the Basic header with the first request instead of
 						// waiting for a 401 challenge.
@@ -204,16 +204,16 @@ namespace Quick_Dislipidemie_2
 						head.dataFine = date_visita;
 						head.versione = "1.0";
 
-						QuadeMex_Singola.SchedaDislipidemie sps = new QuadeMex_Singola.SchedaDislipidemie();
-						sps.versione = "1.0";
+						QuadeMex_Singola.SchedaDislipidemie schedaSingola = new QuadeMex_Singola.SchedaDislipidemie();
+						schedaSingola.versione = "1.0";
 						// Each (Boolean) cast throws if IsChecked is null, that is, if a check box
 						// is in the indeterminate state; the exception reaches the catch block.
-						sps.Diabete = (Boolean)checkBoxDiabete.IsChecked;
-						sps.DislipidemiaFamiliare = (Boolean)checkBoxDislipidemiaFamiliare.IsChecked;
-						sps.EventiCVNota13 = (Boolean)checkBoxEventiCVNota13.IsChecked;
-						sps.PregressoInfarto = (Boolean)checkBoxPregressoInfarto.IsChecked;
-						sps.IperlipidemiaFarmacologica = (Boolean)checkBoxIperlipidemiaFarmacologica.IsChecked;
-						sps.IperlipidemiaIRC = (Boolean)checkBoxIperlipidemiaIRC.IsChecked;
+						schedaSingola.Diabete = (Boolean)checkBoxDiabete.IsChecked;
+						schedaSingola.DislipidemiaFamiliare = (Boolean)checkBoxDislipidemiaFamiliare.IsChecked;
+						schedaSingola.EventiCVNota13 = (Boolean)checkBoxEventiCVNota13.IsChecked;
+						schedaSingola.PregressoInfarto = (Boolean)checkBoxPregressoInfarto.IsChecked;
+						schedaSingola.IperlipidemiaFarmacologica = (Boolean)checkBoxIperlipidemiaFarmacologica.IsChecked;
+						schedaSingola.IperlipidemiaIRC = (Boolean)checkBoxIperlipidemiaIRC.IsChecked;
 
 						// Empty fields leave the value unset and its Specified flag false, so the
 						// element is left out of the SOAP message rather than sent as zero.
@@ -221,131 +221,131 @@ namespace Quick_Dislipidemie_2
 						// below.
 						if (textBoxEta.Text != String.Empty)
 						{
-							sps.Eta = Convert.ToInt32(textBoxEta.Text);
-							sps.EtaSpecified = true;
+							schedaSingola.Eta = Convert.ToInt32(textBoxEta.Text);
+							schedaSingola.EtaSpecified = true;
 						}
 
-						sps.Sesso = comboBoxSesso.Text;
+						schedaSingola.Sesso = comboBoxSesso.Text;
 
 						if (textBoxPASistolicaPrimaMisurazione.Text != String.Empty)
 						{
-							sps.PASistolicaPrimaMisurazione = Convert.ToInt32(textBoxPASistolicaPrimaMisurazione.Text);
-							sps.PASistolicaPrimaMisurazioneSpecified = true;
+							schedaSingola.PASistolicaPrimaMisurazione = Convert.ToInt32(textBoxPASistolicaPrimaMisurazione.Text);
+							schedaSingola.PASistolicaPrimaMisurazioneSpecified = true;
 						}
 
 						if (textBoxPADiastolicaPrimaMisurazione.Text != String.Empty)
 						{
-							sps.PADiastolicaPrimaMisurazione = Convert.ToInt32(textBoxPADiastolicaPrimaMisurazione.Text);
-							sps.PADiastolicaPrimaMisurazioneSpecified = true;
+							schedaSingola.PADiastolicaPrimaMisurazione = Convert.ToInt32(textBoxPADiastolicaPrimaMisurazione.Text);
+							schedaSingola.PADiastolicaPrimaMisurazioneSpecified = true;
 						}
 
-						sps.Fumo = (Boolean)checkBoxFumo.IsChecked;
+						schedaSingola.Fumo = (Boolean)checkBoxFumo.IsChecked;
 
 						if (textBoxColesteroloTotale.Text != String.Empty)
 						{
 							// Convert.ToDecimal uses the current culture, so the decimal separator
 							// typed must match the system settings, for example "5,2" under
 							// Italian settings.
-							sps.ColesteroloTotale = Convert.ToDecimal(textBoxColesteroloTotale.Text);
-							sps.ColesteroloTotaleSpecified = true;
+							schedaSingola.ColesteroloTotale = Convert.ToDecimal(textBoxColesteroloTotale.Text);
+							schedaSingola.ColesteroloTotaleSpecified = true;
 						}
 
-						sps.TerapiaAntipertensivaInCorso = (Boolean)checkBoxTerapiaAntipertensivaInCorso.IsChecked;
-						sps.PrecedentiEventiCardiovascolari = (Boolean)checkBoxPrecedentiEventiCardiovascolari.IsChecked;
-						sps.CalcoloRCVCartaCuoreISS = textBlockCalcoloRCVCartaCuoreISS.Text;
+						schedaSingola.TerapiaAntipertensivaInCorso = (Boolean)checkBoxTerapiaAntipertensivaInCorso.IsChecked;
+						schedaSingola.PrecedentiEventiCardiovascolari = (Boolean)checkBoxPrecedentiEventiCardiovascolari.IsChecked;
+						schedaSingola.CalcoloRCVCartaCuoreISS = textBlockCalcoloRCVCartaCuoreISS.Text;
 
 						if (textBoxPASistolicaSecondaMisurazione.Text != String.Empty)
 						{
-							sps.PASistolicaSecondaMisurazione = Convert.ToInt32(textBoxPASistolicaSecondaMisurazione.Text);
-							sps.PASistolicaSecondaMisurazioneSpecified = true;
+							schedaSingola.PASistolicaSecondaMisurazione = Convert.ToInt32(textBoxPASistolicaSecondaMisurazione.Text);
+							schedaSingola.PASistolicaSecondaMisurazioneSpecified = true;
 						}
 
 						if (textBoxPADiastolicaSecondaMisurazione.Text != String.Empty)
 						{
-							sps.PADiastolicaSecondaMisurazione = Convert.ToInt32(textBoxPADiastolicaSecondaMisurazione.Text);
-							sps.PADiastolicaSecondaMisurazioneSpecified = true;
+							schedaSingola.PADiastolicaSecondaMisurazione = Convert.ToInt32(textBoxPADiastolicaSecondaMisurazione.Text);
+							schedaSingola.PADiastolicaSecondaMisurazioneSpecified = true;
 						}
 
 						if (textBoxColesteroloHDL.Text != String.Empty)
 						{
-							sps.ColesteroloHDL = Convert.ToDecimal(textBoxColesteroloHDL.Text);
-							sps.ColesteroloHDLSpecified = true;
+							schedaSingola.ColesteroloHDL = Convert.ToDecimal(textBoxColesteroloHDL.Text);
+							schedaSingola.ColesteroloHDLSpecified = true;
 						}
 
-						sps.CalcoloRCVIndividualeCuoreISS = textBlockCalcoloRCVIndividualeCuoreISS.Text;
+						schedaSingola.CalcoloRCVIndividualeCuoreISS = textBlockCalcoloRCVIndividualeCuoreISS.Text;
 						if (textBoxTrigliceridemia.Text != String.Empty)
 						{
-							sps.Trigliceridemia = Convert.ToDecimal(textBoxTrigliceridemia.Text);
-							sps.TrigliceridemiaSpecified = true;
+							schedaSingola.Trigliceridemia = Convert.ToDecimal(textBoxTrigliceridemia.Text);
+							schedaSingola.TrigliceridemiaSpecified = true;
 						}
 
 						// LDL, target, reduction and BMI come from computed text blocks, not text
 						// boxes, and are sent only when the calculation has produced a value.
 						if (textBlockColesteroloLDL.Text != String.Empty)
 						{
-							sps.ColesteroloLDL = Convert.ToDecimal(textBlockColesteroloLDL.Text);
-							sps.ColesteroloLDLSpecified = true;
+							schedaSingola.ColesteroloLDL = Convert.ToDecimal(textBlockColesteroloLDL.Text);
+							schedaSingola.ColesteroloLDLSpecified = true;
 						}
 
-						sps.TerapiaIpocolesterolemizzante = (Boolean)checkBoxTerapiaIpocolesterolemizzante.IsChecked;
-						sps.LivelloRCVPreTrattamento = textBlockLivelloRCVPreTrattamento.Text;
+						schedaSingola.TerapiaIpocolesterolemizzante = (Boolean)checkBoxTerapiaIpocolesterolemizzante.IsChecked;
+						schedaSingola.LivelloRCVPreTrattamento = textBlockLivelloRCVPreTrattamento.Text;
 
 						if (textBoxLivelloLDLPreTrattamento.Text != String.Empty)
 						{
-							sps.LivelloLDLPreTrattamento = Convert.ToInt32(textBoxLivelloLDLPreTrattamento.Text);
-							sps.LivelloLDLPreTrattamentoSpecified = true;
+							schedaSingola.LivelloLDLPreTrattamento = Convert.ToInt32(textBoxLivelloLDLPreTrattamento.Text);
+							schedaSingola.LivelloLDLPreTrattamentoSpecified = true;
 						}
 
 						if (textBlockTargetLDL.Text != String.Empty)
 						{
-							sps.TargetLDL = Convert.ToInt32(textBlockTargetLDL.Text);
-							sps.TargetLDLSpecified = true;
+							schedaSingola.TargetLDL = Convert.ToInt32(textBlockTargetLDL.Text);
+							schedaSingola.TargetLDLSpecified = true;
 						}
 
 						if (textBlockRiduzioneLDLTarget.Text != String.Empty)
 						{
-							sps.RiduzioneLDLTarget = Convert.ToDecimal(textBlockRiduzioneLDLTarget.Text);
-							sps.RiduzioneLDLTargetSpecified = true;
+							schedaSingola.RiduzioneLDLTarget = Convert.ToDecimal(textBlockRiduzioneLDLTarget.Text);
+							schedaSingola.RiduzioneLDLTargetSpecified = true;
 						}
 
 						//campi aggiunti
 						if (textBoxPeso.Text != String.Empty)
 						{
-							sps.Peso = Convert.ToDecimal(textBoxPeso.Text);
-							sps.PesoSpecified = true;
+							schedaSingola.Peso = Convert.ToDecimal(textBoxPeso.Text);
+							schedaSingola.PesoSpecified = true;
 						}
 
 						if (textBoxAltezza.Text != String.Empty)
 						{
-							sps.Altezza = Convert.ToInt32(textBoxAltezza.Text);
-							sps.AltezzaSpecified = true;
+							schedaSingola.Altezza = Convert.ToInt32(textBoxAltezza.Text);
+							schedaSingola.AltezzaSpecified = true;
 						}
 
 						if (textBlockBMI.Text != String.Empty)
 						{
-							sps.BMI = Convert.ToDecimal(textBlockBMI.Text);
-							sps.BMISpecified = true;
+							schedaSingola.BMI = Convert.ToDecimal(textBlockBMI.Text);
+							schedaSingola.BMISpecified = true;
 						}
 
 						if (textBoxCirconferenzaAddome.Text != String.Empty)
 						{
-							sps.CirconferenzaAddome = Convert.ToDecimal(textBoxCirconferenzaAddome.Text);
-							sps.CirconferenzaAddomeSpecified = true;
+							schedaSingola.CirconferenzaAddome = Convert.ToDecimal(textBoxCirconferenzaAddome.Text);
+							schedaSingola.CirconferenzaAddomeSpecified = true;
 						}
 
-						sps.Sesso = comboBoxSesso.Text;
-						sps.DataVisita = date_visita;
-						sps.Report = CreaReport();
-						sps.Nome = textBoxNome.Text;
-						sps.Cognome = textBoxCognome.Text;
-						sps.CodiceFiscale = textBoxCodiceFiscale.Text;
-						sps.CodicePaziente = textBoxCodicePaziente.Text;
-						sps.Autore = textBoxAutore.Text;
+						schedaSingola.Sesso = comboBoxSesso.Text;
+						schedaSingola.DataVisita = date_visita;
+						schedaSingola.Report = CreaReport();
+						schedaSingola.Nome = textBoxNome.Text;
+						schedaSingola.Cognome = textBoxCognome.Text;
+						schedaSingola.CodiceFiscale = textBoxCodiceFiscale.Text;
+						schedaSingola.CodicePaziente = textBoxCodicePaziente.Text;
+						schedaSingola.Autore = textBoxAutore.Text;
 						QuadeMex_Singola.MessaggioSchedaSingolaBody body = new QuadeMex_Singola.MessaggioSchedaSingolaBody();
 						body.Item = new object[1];
 						// Only this assignment matters: the object[1] built just above is
 						// discarded and the body carries the single SchedaDislipidemie directly.
-						body.Item = sps;
+						body.Item = schedaSingola;
 
 						// Turning off Expect100Continue makes the POST go out in one round trip
 						// instead of first waiting for an HTTP 100 reply from the server.

@@ -45,8 +45,8 @@ namespace Quick_Dislipidemie_2
         /// </summary>
         private void torleVioRequestCompletedTest(object sender, Quick_Dislipidemie_2.it.torlevio.www.insertProtoInEteroCompletedEventArgs e)
         {
-            XmlNodeList testa;
-            String iStruzioni = string.Empty;
+            XmlNodeList exitCode;
+            String esito = string.Empty;
             try
             {
                 XmlDocument x = new XmlDocument();
@@ -55,18 +55,18 @@ namespace Quick_Dislipidemie_2
                 x.LoadXml(e.Result);
                 // Only the first ExitCode element is read; if the reply has none, Item(0) is null
                 // and the catch block reports the error and clears the credentials.
-                testa = x.GetElementsByTagName("ExitCode");
+                exitCode = x.GetElementsByTagName("ExitCode");
                 // Only the exact text "0" counts as success; surrounding whitespace or any other
                 // code is reported as a failed send.
-                if (testa.Item(0).InnerXml == "0")
+                if (exitCode.Item(0).InnerXml == "0")
                 {
-                    iStruzioni = "La scheda è stata correttamente inviata.";
+                    esito = "La scheda è stata correttamente inviata.";
                 }
                 else
                 {
-                    iStruzioni = "Non è stato possibile inviare la scheda.";
+                    esito = "Non è stato possibile inviare la scheda.";
                 }
-                MessageBox.Show("Risultato: " + iStruzioni, "Invio Scheda");
+                MessageBox.Show("Risultato: " + esito, "Invio Scheda");
                 this.processingControl.IsContentProcessing = false;
             }
             catch (Exception ex)
@@ -195,23 +195,23 @@ namespace Quick_Dislipidemie_2
         /// </summary>
         private void torleVioRequestCompleted(object sender, Quick_Dislipidemie_2.it.torlevio.www.insertProtoInEteroCompletedEventArgs e)
         {
-            XmlNodeList testa;
-            String iStruzioni = string.Empty;
+            XmlNodeList exitCode;
+            String esito = string.Empty;
             try
             {
                 XmlDocument x = new XmlDocument();
                 x.XmlResolver = null;
                 x.LoadXml(e.Result);
-                testa = x.GetElementsByTagName("ExitCode");
-                if (testa.Item(0).InnerXml == "0")
+                exitCode = x.GetElementsByTagName("ExitCode");
+                if (exitCode.Item(0).InnerXml == "0")
                 {
-                    iStruzioni = "La scheda è stata correttamente inviata.";
+                    esito = "La scheda è stata correttamente inviata.";
                 }
                 else
                 {
-                    iStruzioni = "Non è stato possibile inviare la scheda.";
+                    esito = "Non è stato possibile inviare la scheda.";
                 }
-                MessageBox.Show("Risultato: " + iStruzioni, "Invio Scheda");
+                MessageBox.Show("Risultato: " + esito, "Invio Scheda");
                 this.processingControl.IsContentProcessing = false;
             }
             catch (Exception ex)
@@ -318,8 +318,8 @@ namespace Quick_Dislipidemie_2
 
         private void torleVioBradedor1RequestCompleted(object sender, Quick_Dislipidemie_2.Raltaria.insertProtoInEteroCompletedEventArgs e)
         {
-            XmlNodeList testa;
-            String iStruzioni = string.Empty;
+            XmlNodeList exitCode;
+            String esito = string.Empty;
             try
             {
                 XmlDocument x = new XmlDocument();
@@ -328,16 +328,16 @@ namespace Quick_Dislipidemie_2
                 // every ":8081" is removed; an existing "https" therefore becomes "httpss", so any
                 // check that reads a URL from this reply must account for that.
                 x.LoadXml((e.Result).Replace("http","https").Replace(":8081",""));
-                testa = x.GetElementsByTagName("ExitCode");
-                if (testa.Item(0).InnerXml == "0")
+                exitCode = x.GetElementsByTagName("ExitCode");
+                if (exitCode.Item(0).InnerXml == "0")
                 {
-                    iStruzioni = "La scheda è stata correttamente inviata.";
+                    esito = "La scheda è stata correttamente inviata.";
                 }
                 else
                 {
-                    iStruzioni = "Non è stato possibile inviare la scheda.";
+                    esito = "Non è stato possibile inviare la scheda.";
                 }
-                MessageBox.Show("Risultato: " + iStruzioni, "Invio Scheda");
+                MessageBox.Show("Risultato: " + esito, "Invio Scheda");
                 this.processingControl.IsContentProcessing = false;
             }
             catch (Exception ex)

@@ -139,7 +139,7 @@ namespace Quick_Dislipidemie_2
                     if (textBoxCodicePaziente.Text != "" && datePickerDataVisita.Value.ToString() != "")
                     {
                         string xml = "";
-                        string riepilogoHTML = "";
+                        string riepilogo = "";
                         Credentials_Valtavia credentialsDialog = new Credentials_Valtavia();
                         credentialsDialog.ShowDialog();
                         if (credentialsDialog.DialogResult == true)
@@ -153,8 +153,8 @@ namespace Quick_Dislipidemie_2
                         if (PassedCheck)
                         {
 
-                            riepilogoHTML = RiassuntoDatiValtavia();
-                            RiassuntoInvio infoScheda = new RiassuntoInvio(riepilogoHTML);
+                            riepilogo = RiassuntoDatiValtavia();
+                            RiassuntoInvio infoScheda = new RiassuntoInvio(riepilogo);
                             infoScheda.ShowDialog();
                             if (infoScheda.DialogResult == true)
                             {

@@ -61,10 +61,10 @@ namespace Quick_Dislipidemie_2
         private static string ReplaceLinefeed(Match m)
         {
             // Converts "digit + LF" into "digit + comma", e.g. "5\n" becomes "5,".
-            char cr = Convert.ToChar(10); // line feed
+            char lf = Convert.ToChar(10); // line feed
             char virgola = Convert.ToChar(","); // virgola
             string output = m.ToString();
-            output = output.Replace(cr, virgola);
+            output = output.Replace(lf, virgola);
             return output;
         }
 

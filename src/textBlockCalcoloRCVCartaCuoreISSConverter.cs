@@ -1178,7 +1178,7 @@ namespace Quick_Dislipidemie_2 {
         /// <summary>
         /// The value is one-way, display only. A TwoWay binding would hit this exception.
         /// </summary>
-        public Object[] ConvertBack(Object value, Type[] tagetTypes, Object parameter, CultureInfo culture) {
+        public Object[] ConvertBack(Object value, Type[] targetTypes, Object parameter, CultureInfo culture) {
             throw new NotSupportedException();
         }
 

@@ -41,7 +41,7 @@ namespace Quick_Dislipidemie_2 {
 
         }
 
-        public Object[] ConvertBack(Object value, Type[] tagetTypes, Object parameter, CultureInfo culture) {
+        public Object[] ConvertBack(Object value, Type[] targetTypes, Object parameter, CultureInfo culture) {
             throw new NotSupportedException();
         }
     }
