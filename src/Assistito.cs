@@ -340,7 +340,7 @@ namespace Quick_Dislipidemie_2
         /// The field is already a double, so this conversion leaves its value unchanged, NaN
         /// included.
         /// </summary>
-        public double CirconferenzaAddome { get => System.Convert.ToDouble(this.circonferenzaAddome); }
+        public double CirconferenzaAddome { get => this.circonferenzaAddome; }
         public string CirconferenzaAddomeString
         {
             get

@@ -462,7 +462,7 @@ namespace Quick_Dislipidemie_2
         public double CirconferenzaAddome
         {
             // The field is already a double, so a NaN field returns NaN.
-            get { return Convert.ToDouble(circonferenzaAddome); }
+            get { return circonferenzaAddome; }
         }
 
 

@@ -130,8 +130,7 @@ namespace Quick_Dislipidemie_2
                         // over 1000 patients gives 0.15, shown as 15.00% with the current
                         // culture's symbols. Both numbers are parsed with the current culture, so
                         // the decimal separator must match the system settings.
-                        var Res = (double.Parse(textBoxTotaleDislipidemie.Text) / double.Parse(textBoxTotaleAssistiti.Text)).ToString("P2");
-                        labelPrevalenzaDislipidemie.Content = Res;
+                        labelPrevalenzaDislipidemie.Content = (double.Parse(textBoxTotaleDislipidemie.Text) / double.Parse(textBoxTotaleAssistiti.Text)).ToString("P2");
                         }
                     }
                         catch { }
@@ -156,7 +155,7 @@ namespace Quick_Dislipidemie_2
                     ///PERC SESSO
                     IEnumerable<Assistito> schede_rilevate_sesso =
                        (from scheda in (SchedaMedico.Elements("SchedeDislipidemie")).Elements("SchedaDislipidemie")
-                        where (scheda.Element("Sesso") != null) && ((Convert.ToString(scheda.Element("Sesso").Value).ToUpper() == "F" || Convert.ToString(scheda.Element("Sesso").Value).ToUpper() == "M"))
+                        where (scheda.Element("Sesso") != null) && ((scheda.Element("Sesso").Value.ToUpper() == "F" || scheda.Element("Sesso").Value.ToUpper() == "M"))
                         select new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita).Distinct(new AssistitiComparer());
 
                     this.listAssistitiConRilevazioneSesso = schede_rilevate_sesso.ToList();
@@ -167,7 +166,7 @@ namespace Quick_Dislipidemie_2
                     // Males and females are counted within schede_rilevate_sesso, so their two
                     // percentages add to 100% of patients with a recorded sex, not of all
                     // patients.
-                    int maschi = schede_rilevate_sesso.Where(scheda => Convert.ToString(scheda.Sesso).ToUpper() == "M").Count();
+                    int maschi = schede_rilevate_sesso.Where(scheda => scheda.Sesso.ToUpper() == "M").Count();
 
                     // The guard prevents 0/0 when no patient has a recorded sex. In that case the
                     // labels show a literal "0%" instead of a computed value.
@@ -182,7 +181,7 @@ namespace Quick_Dislipidemie_2
                         labelPercentualeMaschi.Tag = "0";
                     }
 
-                    int femmine = schede_rilevate_sesso.Where(scheda => Convert.ToString(scheda.Sesso).ToUpper() == "F").Count();
+                    int femmine = schede_rilevate_sesso.Where(scheda => scheda.Sesso.ToUpper() == "F").Count();
 
                     if (schede_rilevate_sesso.Count() > 0)
                     {
@@ -303,12 +302,12 @@ namespace Quick_Dislipidemie_2
                     labelPercentualePazientiFumatori.Tag = schede_fumatori.Count().ToString();
 
                     //fumatori M
-                    labelPercentualePazientiFumatoriMaschi.Content = (Convert.ToDouble(schede_fumatori.Count(scheda => Convert.ToString(scheda.Sesso).ToUpper() == "M")) / schede_distinct.Count()).ToString("P2");
-                    labelPercentualePazientiFumatoriMaschi.Tag = schede_fumatori.Count(scheda => Convert.ToString(scheda.Sesso).ToUpper() == "M").ToString();
+                    labelPercentualePazientiFumatoriMaschi.Content = (Convert.ToDouble(schede_fumatori.Count(scheda => scheda.Sesso.ToUpper() == "M")) / schede_distinct.Count()).ToString("P2");
+                    labelPercentualePazientiFumatoriMaschi.Tag = schede_fumatori.Count(scheda => scheda.Sesso.ToUpper() == "M").ToString();
 
                     //fumatori F
-                    labelPercentualePazientiFumatoriFemmine.Content = (Convert.ToDouble(schede_fumatori.Count(scheda => Convert.ToString(scheda.Sesso).ToUpper() == "F")) / schede_distinct.Count()).ToString("P2");
-                    labelPercentualePazientiFumatoriFemmine.Tag = schede_fumatori.Count(scheda => Convert.ToString(scheda.Sesso).ToUpper() == "F").ToString();
+                    labelPercentualePazientiFumatoriFemmine.Content = (Convert.ToDouble(schede_fumatori.Count(scheda => scheda.Sesso.ToUpper() == "F")) / schede_distinct.Count()).ToString("P2");
+                    labelPercentualePazientiFumatoriFemmine.Tag = schede_fumatori.Count(scheda => scheda.Sesso.ToUpper() == "F").ToString();
 
 
 
@@ -522,11 +521,11 @@ namespace Quick_Dislipidemie_2
 
                     // Of the four accepted pre-treatment levels, only ALTO and MOLTO ALTO get
                     // their own labels. MEDIO and BASSO count only in the total above.
-                    labelPercentualePazientiConLivelloRCVPreTrattamentoAlto.Content = (Convert.ToDouble(schede_RCV_pre_tttm.Count(scheda => scheda.RCVPreTrattamento.ToUpper() == "ALTO".ToUpper())) / schede_distinct.Count()).ToString("P2");
-                    labelPercentualePazientiConLivelloRCVPreTrattamentoAlto.Tag = schede_RCV_pre_tttm.Count(scheda => scheda.RCVPreTrattamento.ToUpper() == "ALTO".ToUpper()).ToString();
+                    labelPercentualePazientiConLivelloRCVPreTrattamentoAlto.Content = (Convert.ToDouble(schede_RCV_pre_tttm.Count(scheda => scheda.RCVPreTrattamento.ToUpper() == "ALTO")) / schede_distinct.Count()).ToString("P2");
+                    labelPercentualePazientiConLivelloRCVPreTrattamentoAlto.Tag = schede_RCV_pre_tttm.Count(scheda => scheda.RCVPreTrattamento.ToUpper() == "ALTO").ToString();
 
-                    labelPercentualePazientiConLivelloRCVPreTrattamentoMoltoAlto.Content = (Convert.ToDouble(schede_RCV_pre_tttm.Count(scheda => scheda.RCVPreTrattamento.ToUpper() == "MOLTO ALTO".ToUpper())) / schede_distinct.Count()).ToString("P2");
-                    labelPercentualePazientiConLivelloRCVPreTrattamentoMoltoAlto.Tag = schede_RCV_pre_tttm.Count(scheda => scheda.RCVPreTrattamento.ToUpper() == "MOLTO ALTO".ToUpper()).ToString();
+                    labelPercentualePazientiConLivelloRCVPreTrattamentoMoltoAlto.Content = (Convert.ToDouble(schede_RCV_pre_tttm.Count(scheda => scheda.RCVPreTrattamento.ToUpper() == "MOLTO ALTO")) / schede_distinct.Count()).ToString("P2");
+                    labelPercentualePazientiConLivelloRCVPreTrattamentoMoltoAlto.Tag = schede_RCV_pre_tttm.Count(scheda => scheda.RCVPreTrattamento.ToUpper() == "MOLTO ALTO").ToString();
 
 
                     ///pazienti con RCV INDIVIDUALE >20 CON FR ASSOCIATI (fumo+diabete+CLDDL+PAS) 
@@ -714,20 +713,20 @@ namespace Quick_Dislipidemie_2
 
                     // For ALTO the cut-off is LDL 100: above 100 goes in the first label, 100 or
                     // less in the second. For example, exactly 100 counts as ≤100.
-                    labelPercentualePazientiLivelloRCVPreTrattamentoAltoCLDL100.Content = (Convert.ToDouble(schede_rcv_CLDL.Count(scheda => scheda.ColesteroloLDL > 100 && scheda.RCVPreTrattamento.ToUpper() == "ALTO".ToUpper())) / schede_distinct.Count()).ToString("P2");
-                    labelPercentualePazientiLivelloRCVPreTrattamentoAltoCLDL100.Tag = schede_rcv_CLDL.Count(scheda => scheda.ColesteroloLDL > 100 && scheda.RCVPreTrattamento.ToUpper() == "ALTO".ToUpper()).ToString();
+                    labelPercentualePazientiLivelloRCVPreTrattamentoAltoCLDL100.Content = (Convert.ToDouble(schede_rcv_CLDL.Count(scheda => scheda.ColesteroloLDL > 100 && scheda.RCVPreTrattamento.ToUpper() == "ALTO")) / schede_distinct.Count()).ToString("P2");
+                    labelPercentualePazientiLivelloRCVPreTrattamentoAltoCLDL100.Tag = schede_rcv_CLDL.Count(scheda => scheda.ColesteroloLDL > 100 && scheda.RCVPreTrattamento.ToUpper() == "ALTO").ToString();
 
-                    labelPercentualePazientiLivelloRCVPreTrattamentoAltoCLDLMin100.Content = (Convert.ToDouble(schede_rcv_CLDL.Count(scheda => scheda.ColesteroloLDL <= 100 && scheda.RCVPreTrattamento.ToUpper() == "ALTO".ToUpper())) / schede_distinct.Count()).ToString("P2");
-                    labelPercentualePazientiLivelloRCVPreTrattamentoAltoCLDLMin100.Tag = schede_rcv_CLDL.Count(scheda => scheda.ColesteroloLDL <= 100 && scheda.RCVPreTrattamento.ToUpper() == "ALTO".ToUpper()).ToString();
+                    labelPercentualePazientiLivelloRCVPreTrattamentoAltoCLDLMin100.Content = (Convert.ToDouble(schede_rcv_CLDL.Count(scheda => scheda.ColesteroloLDL <= 100 && scheda.RCVPreTrattamento.ToUpper() == "ALTO")) / schede_distinct.Count()).ToString("P2");
+                    labelPercentualePazientiLivelloRCVPreTrattamentoAltoCLDLMin100.Tag = schede_rcv_CLDL.Count(scheda => scheda.ColesteroloLDL <= 100 && scheda.RCVPreTrattamento.ToUpper() == "ALTO").ToString();
 
 
                     // For MOLTO ALTO the cut-off is 70: above 70 in the first label, 70 or less in
                     // the second.
-                    labelPercentualePazientiLivelloRCVPreTrattamentoMoltoAltoCLDL70.Content = (Convert.ToDouble(schede_rcv_CLDL.Count(scheda => scheda.ColesteroloLDL > 70 && scheda.RCVPreTrattamento.ToUpper() == "MOLTO ALTO".ToUpper())) / schede_distinct.Count()).ToString("P2");
-                    labelPercentualePazientiLivelloRCVPreTrattamentoMoltoAltoCLDL70.Tag = schede_rcv_CLDL.Count(scheda => scheda.ColesteroloLDL > 70 && scheda.RCVPreTrattamento.ToUpper() == "MOLTO ALTO".ToUpper()).ToString();
+                    labelPercentualePazientiLivelloRCVPreTrattamentoMoltoAltoCLDL70.Content = (Convert.ToDouble(schede_rcv_CLDL.Count(scheda => scheda.ColesteroloLDL > 70 && scheda.RCVPreTrattamento.ToUpper() == "MOLTO ALTO")) / schede_distinct.Count()).ToString("P2");
+                    labelPercentualePazientiLivelloRCVPreTrattamentoMoltoAltoCLDL70.Tag = schede_rcv_CLDL.Count(scheda => scheda.ColesteroloLDL > 70 && scheda.RCVPreTrattamento.ToUpper() == "MOLTO ALTO").ToString();
 
-                    labelPercentualePazientiLivelloRCVPreTrattamentoMoltoAltoCLDLMin70.Content = (Convert.ToDouble(schede_rcv_CLDL.Count(scheda => scheda.ColesteroloLDL <= 70 && scheda.RCVPreTrattamento.ToUpper() == "MOLTO ALTO".ToUpper())) / schede_distinct.Count()).ToString("P2");
-                    labelPercentualePazientiLivelloRCVPreTrattamentoMoltoAltoCLDLMin70.Tag = schede_rcv_CLDL.Count(scheda => scheda.ColesteroloLDL <= 70 && scheda.RCVPreTrattamento.ToUpper() == "MOLTO ALTO".ToUpper()).ToString();
+                    labelPercentualePazientiLivelloRCVPreTrattamentoMoltoAltoCLDLMin70.Content = (Convert.ToDouble(schede_rcv_CLDL.Count(scheda => scheda.ColesteroloLDL <= 70 && scheda.RCVPreTrattamento.ToUpper() == "MOLTO ALTO")) / schede_distinct.Count()).ToString("P2");
+                    labelPercentualePazientiLivelloRCVPreTrattamentoMoltoAltoCLDLMin70.Tag = schede_rcv_CLDL.Count(scheda => scheda.ColesteroloLDL <= 70 && scheda.RCVPreTrattamento.ToUpper() == "MOLTO ALTO").ToString();
 
                     /// perc assistiti in terapia ipocolesterolemizzante
                     IEnumerable<Assistito> schede_in_terapia_ipocol =

@@ -434,8 +434,7 @@ namespace Quick_Dislipidemie_2
 
             // The reader wraps the cleaned string in memory, so the file on disk is never
             // modified.
-            XmlReader reader2 = XmlReader.Create(new StringReader(text)); //creo un convertitore XML da "text"
-            return reader2;
+            return XmlReader.Create(new StringReader(text)); //creo un convertitore XML da "text"
         }
 
         private void comboBoxFiltroAutori_SelectionChanged(object sender, SelectionChangedEventArgs e)

@@ -362,7 +362,7 @@ namespace Quick_Dislipidemie_2
             {
                 // Convert.ToString turns a null sex into an empty string, so records with no sex
                 // recorded drop out and do not throw. ToUpper makes "f" and "F" both match.
-                RefreshGridAssistiti(sender, listAssistitiConRilevazioneSesso.Where(scheda => Convert.ToString(scheda.Sesso).ToUpper() == "F").ToList<Assistito>());
+                RefreshGridAssistiti(sender, listAssistitiConRilevazioneSesso.Where(scheda => scheda.Sesso.ToUpper() == "F").ToList<Assistito>());
             }
             catch
             {
@@ -375,7 +375,7 @@ namespace Quick_Dislipidemie_2
             try
             {
                 // Same rule as the female filter, for "M".
-                RefreshGridAssistiti(sender, listAssistitiConRilevazioneSesso.Where(scheda => Convert.ToString(scheda.Sesso).ToUpper() == "M").ToList<Assistito>());
+                RefreshGridAssistiti(sender, listAssistitiConRilevazioneSesso.Where(scheda => scheda.Sesso.ToUpper() == "M").ToList<Assistito>());
             }
             catch
             {
@@ -490,7 +490,7 @@ namespace Quick_Dislipidemie_2
             {
                 // Smokers are narrowed by sex in the same way as the sex filters, so null sex is
                 // excluded here too.
-                RefreshGridAssistiti(sender, listAssistitiFumatori.Where(scheda => Convert.ToString(scheda.Sesso).ToUpper() == "M").ToList<Assistito>());
+                RefreshGridAssistiti(sender, listAssistitiFumatori.Where(scheda => scheda.Sesso.ToUpper() == "M").ToList<Assistito>());
             }
             catch
             {
@@ -502,7 +502,7 @@ namespace Quick_Dislipidemie_2
         {
             try
             {
-                RefreshGridAssistiti(sender, listAssistitiFumatori.Where(scheda => Convert.ToString(scheda.Sesso).ToUpper() == "F").ToList<Assistito>());
+                RefreshGridAssistiti(sender, listAssistitiFumatori.Where(scheda => scheda.Sesso.ToUpper() == "F").ToList<Assistito>());
             }
             catch
             {
@@ -775,7 +775,7 @@ namespace Quick_Dislipidemie_2
             {
                 // The comparison ignores case, so "alto", "Alto" and "ALTO" all count as the high
                 // pre-treatment level. A null value throws and empties the grid through the catch.
-                RefreshGridAssistiti(sender, listAssistitiRCVPreTrattamento.Where(scheda => scheda.RCVPreTrattamento.ToUpper() == "ALTO".ToUpper()).ToList<Assistito>());
+                RefreshGridAssistiti(sender, listAssistitiRCVPreTrattamento.Where(scheda => scheda.RCVPreTrattamento.ToUpper() == "ALTO").ToList<Assistito>());
             }
             catch
             {

@@ -19,7 +19,7 @@ namespace Quick_Dislipidemie_2
                 // ALTO" both count. A record whose RCVPreTrattamento is null throws in ToUpper,
                 // and the catch below then empties the whole selection rather than skipping that
                 // record.
-                RefreshGridAssistiti(sender, listAssistitiRCVPreTrattamento.Where(scheda => scheda.RCVPreTrattamento.ToUpper() == "MOLTO ALTO".ToUpper()).ToList());
+                RefreshGridAssistiti(sender, listAssistitiRCVPreTrattamento.Where(scheda => scheda.RCVPreTrattamento.ToUpper() == "MOLTO ALTO").ToList());
             }
             catch
             {
@@ -245,7 +245,7 @@ namespace Quick_Dislipidemie_2
                 // Sesso is passed through Convert.ToString and upper-cased, so a stored "m" also
                 // matches. Only male records with a waist of 102 or more are listed. Female
                 // records are never listed by this button, whatever their waist.
-                RefreshGridAssistiti(sender, listAssistitiCirconferenzaAddome.Where(scheda => Convert.ToString(scheda.Sesso).ToUpper() == "M" && scheda.CirconferenzaAddome >= 102).ToList());
+                RefreshGridAssistiti(sender, listAssistitiCirconferenzaAddome.Where(scheda => scheda.Sesso.ToUpper() == "M" && scheda.CirconferenzaAddome >= 102).ToList());
             }
             catch
             {
@@ -259,7 +259,7 @@ namespace Quick_Dislipidemie_2
             {
                 // This is the female counterpart of the button above, with its own threshold of 88
                 // inclusive.
-                RefreshGridAssistiti(sender, listAssistitiCirconferenzaAddome.Where(scheda => Convert.ToString(scheda.Sesso).ToUpper() == "F" && scheda.CirconferenzaAddome >= 88).ToList());
+                RefreshGridAssistiti(sender, listAssistitiCirconferenzaAddome.Where(scheda => scheda.Sesso.ToUpper() == "F" && scheda.CirconferenzaAddome >= 88).ToList());
             }
             catch
             {
@@ -437,7 +437,7 @@ namespace Quick_Dislipidemie_2
                 // High-risk patients are split at 100 with the bound on the other side. An LDL of
                 // exactly 100 is excluded here and counted by the "Min100" button below, so the
                 // two buttons together cover every "ALTO" record.
-                RefreshGridAssistiti(sender, listAssistitiLivelloRCVPreTrattamentoECLDL.Where(scheda => scheda.ColesteroloLDL > 100 && scheda.RCVPreTrattamento.ToUpper() == "ALTO".ToUpper()).ToList());
+                RefreshGridAssistiti(sender, listAssistitiLivelloRCVPreTrattamentoECLDL.Where(scheda => scheda.ColesteroloLDL > 100 && scheda.RCVPreTrattamento.ToUpper() == "ALTO").ToList());
             }
             catch
             {
@@ -451,7 +451,7 @@ namespace Quick_Dislipidemie_2
             {
                 // This includes exactly 100, which complements the strict greater-than in the
                 // handler above.
-                RefreshGridAssistiti(sender, listAssistitiLivelloRCVPreTrattamentoECLDL.Where(scheda => scheda.ColesteroloLDL <= 100 && scheda.RCVPreTrattamento.ToUpper() == "ALTO".ToUpper()).ToList());
+                RefreshGridAssistiti(sender, listAssistitiLivelloRCVPreTrattamentoECLDL.Where(scheda => scheda.ColesteroloLDL <= 100 && scheda.RCVPreTrattamento.ToUpper() == "ALTO").ToList());
             }
             catch
             {
@@ -465,7 +465,7 @@ namespace Quick_Dislipidemie_2
             {
                 // Very-high-risk patients are split at 70. Exactly 70 is excluded here and appears
                 // in the "Min70" group instead.
-                RefreshGridAssistiti(sender, listAssistitiLivelloRCVPreTrattamentoECLDL.Where(scheda => scheda.ColesteroloLDL > 70 && scheda.RCVPreTrattamento.ToUpper() == "MOLTO ALTO".ToUpper()).ToList());
+                RefreshGridAssistiti(sender, listAssistitiLivelloRCVPreTrattamentoECLDL.Where(scheda => scheda.ColesteroloLDL > 70 && scheda.RCVPreTrattamento.ToUpper() == "MOLTO ALTO").ToList());
             }
             catch
             {
@@ -477,7 +477,7 @@ namespace Quick_Dislipidemie_2
         {
             try
             {
-                RefreshGridAssistiti(sender, listAssistitiLivelloRCVPreTrattamentoECLDL.Where(scheda => scheda.ColesteroloLDL <= 70 && scheda.RCVPreTrattamento.ToUpper() == "MOLTO ALTO".ToUpper()).ToList());
+                RefreshGridAssistiti(sender, listAssistitiLivelloRCVPreTrattamentoECLDL.Where(scheda => scheda.ColesteroloLDL <= 70 && scheda.RCVPreTrattamento.ToUpper() == "MOLTO ALTO").ToList());
             }
             catch
             {

@@ -190,20 +190,14 @@ namespace Quick_Dislipidemie_2
         /// </summary>
         private void menuItemSalvaAuditXML_Click(object sender, RoutedEventArgs e)
         {
-            XDocument schedeAudit = new XDocument();
-            // This assignment makes schedeAudit refer to the same document as elencoPazienti rather
-            // than a copy. The version attribute added below therefore stays on elencoPazienti for
-            // the rest of the window's life. elencoPazienti must have a root element here, or the
-            // Root access below throws.
-            schedeAudit = elencoPazienti;
-
-            // The version attribute is added only when the root has no attributes at all. A root
+            // The version attribute stays on elencoPazienti for the rest of the window's life, and
+            // elencoPazienti must have a root element here. It is added only when the root has no attributes at all. A root
             // that already carries any attribute, even an unrelated one, is saved without
             // "versione". Because of this check, repeated saves do not try to add a duplicate
             // attribute, which would throw.
-            if (schedeAudit.Root.HasAttributes == false)
+            if (elencoPazienti.Root.HasAttributes == false)
             {
-                schedeAudit.Root.Add(new XAttribute("versione", "1.0"));
+                elencoPazienti.Root.Add(new XAttribute("versione", "1.0"));
             }
 
             Microsoft.Win32.SaveFileDialog dlg = new Microsoft.Win32.SaveFileDialog();
@@ -225,7 +219,7 @@ namespace Quick_Dislipidemie_2
                 {
                     // Save replaces any existing file of the same name. The dialog's default
                     // overwrite prompt is the only confirmation the user gets.
-                    schedeAudit.Save(dlg.FileName);
+                    elencoPazienti.Save(dlg.FileName);
                 }
                 catch (Exception msg)
                 {

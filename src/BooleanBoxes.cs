@@ -13,7 +13,7 @@ namespace Quick_Dislipidemie_2
             }
             return FalseBox;
         }
-        internal static object TrueBox = (object)true;
-        internal static object FalseBox = (object)false;
+        internal static object TrueBox = true;
+        internal static object FalseBox = false;
     }
 }

@@ -276,7 +276,7 @@ namespace Quick_Dislipidemie_2
 
             // ShowDialog returns a nullable bool. A cancelled or dismissed dialog, and null, both
             // count as false, so nothing is printed.
-            if ((bool)printDlg.ShowDialog().GetValueOrDefault())
+            if (printDlg.ShowDialog().GetValueOrDefault())
             {
                 // The column width follows the printer's printable width, so the content flows as
                 // one column.

@@ -269,9 +269,7 @@ namespace Quick_Dislipidemie_2
 			read = rAT.Replace(read, new MatchEvaluator(CheckTags));
 
 			// The reader wraps the cleaned string, so the file on disk is never modified.
-			XmlReader reader2 = XmlReader.Create(new StringReader(read));
-
-			return reader2;
+			return XmlReader.Create(new StringReader(read));
 		}
 
 		#endregion

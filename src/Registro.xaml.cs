@@ -543,9 +543,7 @@ namespace Quick_Dislipidemie_2
             test = subst3.Replace(test, new MatchEvaluator(CheckTags));
 
             // Create and return an Xml reader
-            StringReader strTest = new StringReader(test);
-            XmlReader xr = XmlReader.Create(strTest);
-            return (xr);
+            return XmlReader.Create(new StringReader(test));
 
         }   // End ClearUpXML
 
@@ -596,9 +594,9 @@ namespace Quick_Dislipidemie_2
             System.Windows.Controls.PrintDialog pd1 = new System.Windows.Controls.PrintDialog();
             // ShowDialog returns true only when the user confirms. The whole window, named
             // registro, is printed as a visual.
-            if ((bool)pd1.ShowDialog().Value)
+            if (pd1.ShowDialog().Value)
             {
-                pd1.PrintVisual(registro as Visual, "QuickDislipidemie 2");
+                pd1.PrintVisual(registro, "QuickDislipidemie 2");
             }
 
         }   // End menuItemStampa_Click
@@ -635,7 +633,7 @@ namespace Quick_Dislipidemie_2
             sfd1.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
             sfd1.FileName = "RegistroPazientiDislipidemie.xml";
 
-            if ((bool)sfd1.ShowDialog().Value)
+            if (sfd1.ShowDialog().Value)
             {
                 try
                 {
@@ -672,7 +670,7 @@ namespace Quick_Dislipidemie_2
                 sfd1.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
                 sfd1.FileName = "RegistroPazientiDislipidemie.txt";
 
-                if ((bool)sfd1.ShowDialog().Value)
+                if (sfd1.ShowDialog().Value)
                 {
                     StreamWriter writer = new StreamWriter(sfd1.FileName);
 
@@ -707,7 +705,7 @@ namespace Quick_Dislipidemie_2
                 sfd1.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
                 sfd1.FileName = "RegistroPazientiDislipidemie.xls";
 
-                if ((bool)sfd1.ShowDialog().Value)
+                if (sfd1.ShowDialog().Value)
                 {
                     Workbook book1 = new Workbook();
 
@@ -835,7 +833,7 @@ namespace Quick_Dislipidemie_2
                 // with different codes.
                 sfd1.FileName = "RegistroPatologiaDislipidemie_" + codiceRegionale + ".xml";
 
-                if ((bool)sfd1.ShowDialog().Value)
+                if (sfd1.ShowDialog().Value)
                 {
                     try
                     {
@@ -878,7 +876,7 @@ namespace Quick_Dislipidemie_2
                     sfd1.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
                     sfd1.FileName = "RegistroPatologiaDislipidemie_" + codiceRegionale + ".txt";
 
-                    if ((bool)sfd1.ShowDialog().Value)
+                    if (sfd1.ShowDialog().Value)
                     {
                         StreamWriter writer = new StreamWriter(sfd1.FileName);
 
@@ -941,7 +939,7 @@ namespace Quick_Dislipidemie_2
                     sfd1.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
                     sfd1.FileName = "RegistroPatologiaDislipidemie_" + codiceRegionale + ".xls";
 
-                    if ((bool)sfd1.ShowDialog().Value)
+                    if (sfd1.ShowDialog().Value)
                     {
                         Workbook book1 = new Workbook();
 

@@ -61,7 +61,7 @@ namespace Quick_Dislipidemie_2
         private void buttonStampa_Click(object sender, RoutedEventArgs e)
         {
             PrintDialog pd1 = new PrintDialog();
-            if ((bool)pd1.ShowDialog().Value)
+            if (pd1.ShowDialog().Value)
             {
                 // La pagina del documento diventa quella della stampante, in una sola colonna
                 documento.PageWidth = pd1.PrintableAreaWidth;

@@ -75,7 +75,7 @@ namespace Quick_Dislipidemie_2
 			}
 			catch
 			{
-				Settings.Default.LastCheckForUpdate = new DateTime(1, 1, 1, 0, 0, 0);
+				Settings.Default.LastCheckForUpdate = DateTime.MinValue;
 				Settings.Default.Save();
 			}
 		}
@@ -137,7 +137,7 @@ namespace Quick_Dislipidemie_2
 			catch (Exception ex)
 			{
 				MessageBox.Show("Errore durante l'operazione di aggiornamento (" + ex.Message + "). Contattare il supporto tecnico di belraRio.", "Errore", MessageBoxButton.OK, MessageBoxImage.Hand);
-				Settings.Default.LastCheckForUpdate = new DateTime(1, 1, 1, 0, 0, 0);
+				Settings.Default.LastCheckForUpdate = DateTime.MinValue;
 				Settings.Default.Save();
 				processingControl.IsContentProcessing = false;
 			}

@@ -283,8 +283,7 @@ namespace Quick_Dislipidemie_2
             // only elements whose content fits on one line are seen. The pattern is
             // case-sensitive: a tag name must start with an uppercase letter.
             xml = RegEx_tags.Replace(xml, new MatchEvaluator(Window1.CheckTags));
-            XmlReader xmlr = XmlReader.Create(new StringReader(xml));    
-            return xmlr;
+            return XmlReader.Create(new StringReader(xml));
         }
         private string processFile = "";
 

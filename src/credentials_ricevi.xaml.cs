@@ -302,8 +302,7 @@ namespace Quick_Dislipidemie_2
 
             str1 = r.Replace(str1, new MatchEvaluator(CheckTags));
             // Restituisco l'Xml ripulito di caratteri non validi
-            System.Xml.XmlReader clear = XmlReader.Create(new StringReader(str1));
-            return clear;
+            return XmlReader.Create(new StringReader(str1));
         }
 
         private void RiempiCodiciFiscali()
