@@ -153,9 +153,9 @@ namespace Quick_Dislipidemie_2
 
             try
             {
-                string risultatoSelezione = string.Empty;
+                string installDir = string.Empty;
 
-                risultatoSelezione = System.AppDomain.CurrentDomain.BaseDirectory;
+                installDir = System.AppDomain.CurrentDomain.BaseDirectory;
 
                 XDocument xmlDoc = new XDocument(new XDeclaration("1.0", "utf-8", "yes"),
                     new XElement("Settings",
@@ -169,8 +169,8 @@ namespace Quick_Dislipidemie_2
                         new XElement("Serial", Quick_Dislipidemie_2.Properties.Settings.Default.Serial),
                         new XElement("Username", Quick_Dislipidemie_2.Properties.Settings.Default.Username),
                         new XElement("Password", Quick_Dislipidemie_2.Properties.Settings.Default.Password),
-                        new XElement("ProgramFile", risultatoSelezione + "Quick_Dislipidemie_2.exe"),
-                        new XElement("InstallDir", risultatoSelezione)
+                        new XElement("ProgramFile", installDir + "Quick_Dislipidemie_2.exe"),
+                        new XElement("InstallDir", installDir)
 
                     )
                 );
@@ -359,8 +359,8 @@ namespace Quick_Dislipidemie_2
                             Stream receiveStream = response.GetResponseStream();
                             XmlTextReader reader = new XmlTextReader(receiveStream);
                             reader.XmlResolver = null;
-                            XDocument IpXml = XDocument.Load(reader);
-                            var query = from p in IpXml.Elements("Patches").Elements("Patch") where p.Element("Quick") != null && p.Element("Quick").Value == "Dislipidemie" && p.Element("Version") != null && p.Element("Version").Value == Assembly.GetExecutingAssembly().GetName().Version.ToString() select p;
+                            XDocument elencoPatch = XDocument.Load(reader);
+                            var query = from p in elencoPatch.Elements("Patches").Elements("Patch") where p.Element("Quick") != null && p.Element("Quick").Value == "Dislipidemie" && p.Element("Version") != null && p.Element("Version").Value == Assembly.GetExecutingAssembly().GetName().Version.ToString() select p;
 
                             if (query.Count() > 0)
                                 presenzaAggiornamento = true;
@@ -368,10 +368,10 @@ namespace Quick_Dislipidemie_2
                                 presenzaAggiornamento = false;
 
                         }
-                        catch (Exception eccezioneSelezione)
+                        catch (Exception eccezioneAggiornamento)
                         {
                             if (!giaMostrato)
-                                MessageBox.Show("Errore durante il recupero delle informazioni di aggiornamento (" + eccezioneSelezione.Message + ").\n E' possibile, tuttavia, controllare in seguito la presenza di aggiornamenti tramite il menù Informazioni.", "Errore", MessageBoxButton.OK, MessageBoxImage.Stop);
+                                MessageBox.Show("Errore durante il recupero delle informazioni di aggiornamento (" + eccezioneAggiornamento.Message + ").\n E' possibile, tuttavia, controllare in seguito la presenza di aggiornamenti tramite il menù Informazioni.", "Errore", MessageBoxButton.OK, MessageBoxImage.Stop);
                         }
                     }
                 }
