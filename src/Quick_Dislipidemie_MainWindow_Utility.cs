@@ -97,16 +97,6 @@ namespace Quick_Dislipidemie_2
             #region ARRIVO AL REPORT
             try
             {
-                XDocument docDislipidemia;
-                if (Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith("\\"))
-                    docDislipidemia = XDocument.Load(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "belraRio\\QuickDislipidemie 2\\SchedaDislipidemieInput.xml");
-                else
-                    docDislipidemia = XDocument.Load(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\belraRio\\QuickDislipidemie 2\\SchedaDislipidemieInput.xml");
-                var listaTerapie = (from farmaco in docDislipidemia.Elements("SchedaDislipidemie").Elements("Farmaci").Elements("Farmaco")
-                                    where farmaco.Element("codice_atc_significativo").ToString().Contains("C10")
-                                    select new Farmaco(farmaco)).OrderByDescending(farmaco => farmaco.DataPrescrizioneDateTime);
-                #endregion
-
                 if (coronaropatiaIctusArteriopatia)
                 {
                     if (rivascolarizzazione)
@@ -120,12 +110,24 @@ namespace Quick_Dislipidemie_2
                     return "Alto";
                 }
 
-                if (terapiaIpocolesterolemizzante && listaTerapie.Count() > 0 && listaTerapie.First().TipoConcessione.Contains("A"))
+                if (rischioCuoreIssCarta >= 20 || fasciaRischioCuoreIss == "20-30%" || fasciaRischioCuoreIss == "oltre 30%")
                 {
                     return "Alto";
                 }
 
-                if (rischioCuoreIssCarta >= 20 || fasciaRischioCuoreIss == "20-30%" || fasciaRischioCuoreIss == "oltre 30%")
+                // The input file is read only when the flags and the heart-chart risk have not
+                // already decided the level; if it or a drug entry can't be read, the level is null.
+                XDocument docDislipidemia;
+                if (Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith("\\"))
+                    docDislipidemia = XDocument.Load(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "belraRio\\QuickDislipidemie 2\\SchedaDislipidemieInput.xml");
+                else
+                    docDislipidemia = XDocument.Load(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\belraRio\\QuickDislipidemie 2\\SchedaDislipidemieInput.xml");
+                var listaTerapie = (from farmaco in docDislipidemia.Elements("SchedaDislipidemie").Elements("Farmaci").Elements("Farmaco")
+                                    where farmaco.Element("codice_atc_significativo").ToString().Contains("C10")
+                                    select new Farmaco(farmaco)).OrderByDescending(farmaco => farmaco.DataPrescrizioneDateTime);
+                #endregion
+
+                if (terapiaIpocolesterolemizzante && listaTerapie.Count() > 0 && listaTerapie.First().TipoConcessione.Contains("A"))
                 {
                     return "Alto";
                 }
@@ -171,12 +173,6 @@ namespace Quick_Dislipidemie_2
             }
             catch
             {
-                if (coronaropatiaIctusArteriopatia && rivascolarizzazione)
-                    return "Molto Alto";
-                if (infartoFamiliare || rlFamiliare || coronaropatiaIctusArteriopatia || infarto || posovascolareInf || rivascolarizzazione || iperlipidemiaFamiliareAffini)
-                    return "Alto";
-                if (rischioCuoreIssCarta >= 20 || fasciaRischioCuoreIss == "20-30%" || fasciaRischioCuoreIss == "oltre 30%")
-                    return "Alto";
                 return null;
             }
 
