@@ -42,9 +42,10 @@ namespace Quick_Dislipidemie_2.Tests
             var scheda = Scheda("X", "Mario", "A", new XElement("ColesteroloHDL", "48,5"), new XElement("Peso", "80.5"));
             try
             {
+                var conFarmaci = new AssistitoConFarmaci(scheda);
                 Assert.Equal(48.5, new Assistito(scheda).ColesteroloHDL);
-                Assert.Equal(48.5, new AssistitoConFarmaci(scheda).ColesteroloHDL);
-                Assert.Equal(80.5, new AssistitoConFarmaci(scheda).Peso);
+                Assert.Equal(48.5, conFarmaci.ColesteroloHDL);
+                Assert.Equal(80.5, conFarmaci.Peso);
             }
             finally { ItalianCulture.Set(); }
         }
