@@ -191,10 +191,10 @@ namespace Quick_Dislipidemie_2
         private void menuItemSalvaAuditXML_Click(object sender, RoutedEventArgs e)
         {
             // The version attribute stays on elencoPazienti for the rest of the window's life, and
-            // elencoPazienti must have a root element here. It is added only when the root has no attributes at all. A root
-            // that already carries any attribute, even an unrelated one, is saved without
-            // "versione". Because of this check, repeated saves do not try to add a duplicate
-            // attribute, which would throw.
+            // elencoPazienti must have a root element here. It is added only when the root has no
+            // attributes at all. A root that already carries any attribute, even an unrelated one,
+            // is saved without "versione". Because of this check, repeated saves do not try to add
+            // a duplicate attribute, which would throw.
             if (elencoPazienti.Root.HasAttributes == false)
             {
                 elencoPazienti.Root.Add(new XAttribute("versione", "1.0"));
