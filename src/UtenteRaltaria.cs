@@ -5,7 +5,7 @@ namespace Quick_Dislipidemie_2 {
     /// Immutable pair of username and code. Both are set only by the constructor and may be null if
     /// the caller passes null.
     /// </summary>
-    class UtenteRaltaria {
+    public class UtenteRaltaria {
         private String username;
         private String codice;
 
