@@ -96,8 +96,8 @@ namespace Quick_Dislipidemie_2
             // RecuperaValoriPrecedenti, not from the raw loaded input.
             this.window1.DataContext = sDInputXMLConValoriPrecedenti;
 
-            // Everything below shares one try block. The first exception skips every later step:
-            // author, title, output file and prescription list.
+            // Everything below shares one try block. The first exception skips every later step
+            // (author, title, output file and prescription list) and is shown in a message.
             try
             {
                 //Alimento da configuration.xml l'autore della scheda (OPZIONALE)
@@ -151,14 +151,13 @@ namespace Quick_Dislipidemie_2
                     this.firstCodiceFiscale = root_SDInputXML.Element("CodiceFiscale").Value;
                 }
 
-                // These lines read Element(...).Value with no null check. A missing Nome, Cognome
-                // or DataVisita element throws NullReferenceException here.
-                var nome = root_SDInputXML.Element("Nome").Value;
-                var cognome = root_SDInputXML.Element("Cognome").Value;
-                // An empty DataVisita makes Convert.ToDateTime throw FormatException. Because this
-                // runs before the save and the list fill, an undated form leaves
-                // SchedaDislipidemieOutput.xml unwritten and the prescription list empty.
-                var dataVisita = Convert.ToDateTime(root_SDInputXML.Element("DataVisita").Value).ToShortDateString();
+                // The title reuses the null-checked first* values. A missing or empty DataVisita
+                // leaves the date out of the title, so an undated form still gets its output file
+                // and prescription list.
+                var nome = this.firstNome;
+                var cognome = this.firstCognome;
+                DateTime dataVisitaLetta;
+                var dataVisita = DateTime.TryParse((string)root_SDInputXML.Element("DataVisita"), out dataVisitaLetta) ? dataVisitaLetta.ToShortDateString() : "";
                 this.window1.Title = "Quick Dislipidemie 2 - " + nome + " " + cognome + " " + dataVisita;
 
                 //Create the SchedaDislipidemieOutput.xml empty
@@ -177,9 +176,9 @@ namespace Quick_Dislipidemie_2
                     select farmaco;
                 listFarmaci.ItemsSource = querySortedElements.ToList<Farmaco>();
             }
-            catch
+            catch (Exception ex)
             {
-
+                MessageBox.Show("Non è possibile caricare la scheda: " + ex.Message, this.Title, MessageBoxButton.OK, MessageBoxImage.Exclamation);
             }
 
         }
@@ -199,9 +198,9 @@ namespace Quick_Dislipidemie_2
             {
                 if (er is Farmaco)
                 {
-                    // datePickerDataVisita.Value is nullable. With no visit date, .Value throws
-                    // InvalidOperationException and no document is built.
-                    TimeSpan ts = (datePickerDataVisita.Value.Value - ((Farmaco)er).DataPrescrizioneDateTime);
+                    // With no visit date, the prescriptions are measured from today, the date a
+                    // new card starts with.
+                    TimeSpan ts = (datePickerDataVisita.Value.GetValueOrDefault(DateTime.Today) - ((Farmaco)er).DataPrescrizioneDateTime);
                     // Only prescriptions dated less than 180 days before the visit are written. A
                     // prescription 179 days earlier is kept and one 200 days earlier is dropped. A
                     // prescription dated after the visit gives a negative span and is kept as

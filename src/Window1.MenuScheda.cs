@@ -158,12 +158,11 @@ namespace Quick_Dislipidemie_2
                     // though its data is already bound.
                     string nome = schedaDislipidemie.Element("Nome").Value;
                     string cognome = schedaDislipidemie.Element("Cognome").Value;
-                    // Convert.ToDateTime parses with the current culture, so a card saved on a
-                    // machine with a different date format can fail here. The exception is caught
-                    // below, but DataContext and the drug list have already been replaced by then,
-                    // so the form shows the new file with the old title.
-                    DateTime dataVisita = Convert.ToDateTime(schedaDislipidemie.Element("DataVisita").Value);
-                    string dataVisitaShort = dataVisita.ToShortDateString();
+                    // The date is parsed with the current culture. A card saved with no visit
+                    // date, or on a machine with a different date format, gets a title without
+                    // the date.
+                    DateTime dataVisita;
+                    string dataVisitaShort = DateTime.TryParse((string)schedaDislipidemie.Element("DataVisita"), out dataVisita) ? dataVisita.ToShortDateString() : "";
 
                     // Imposta il titolo della Window
                     window1.Title = "Quick Dislipidemie 2 - " + nome + " " + cognome + " " + dataVisitaShort;

@@ -40,10 +40,10 @@ namespace Quick_Dislipidemie_2
                 // A missing CodiceFiscale element is treated as an empty code, which skips every
                 // lookup below.
                 string CF = primaScheda.Element("CodiceFiscale") != null ? primaScheda.Element("CodiceFiscale").Value : string.Empty;
-                // A missing DataVisita falls back to the current clock time, including time of
-                // day, which shifts the day-count windows below. A DataVisita that
+                // A missing or empty DataVisita falls back to the current clock time, including
+                // time of day, which shifts the day-count windows below. A DataVisita that
                 // Convert.ToDateTime cannot parse throws, so nothing at all is filled.
-                DateTime dataCorrente = primaScheda.Element("DataVisita") != null ? Convert.ToDateTime(primaScheda.Element("DataVisita").Value) : DateTime.Now;
+                DateTime dataCorrente = !string.IsNullOrEmpty((string)primaScheda.Element("DataVisita")) ? Convert.ToDateTime(primaScheda.Element("DataVisita").Value) : DateTime.Now;
 
                 // Without a patient code no earlier record can be matched, so the document is
                 // returned as received.
