@@ -154,11 +154,9 @@ namespace Quick_Dislipidemie_2
                 // The title reuses the null-checked first* values. A missing or empty DataVisita
                 // leaves the date out of the title, so an undated form still gets its output file
                 // and prescription list.
-                var nome = this.firstNome;
-                var cognome = this.firstCognome;
                 DateTime dataVisitaLetta;
                 var dataVisita = DateTime.TryParse((string)root_SDInputXML.Element("DataVisita"), out dataVisitaLetta) ? dataVisitaLetta.ToShortDateString() : "";
-                this.window1.Title = "Quick Dislipidemie 2 - " + nome + " " + cognome + " " + dataVisita;
+                this.window1.Title = "Quick Dislipidemie 2 - " + this.firstNome + " " + this.firstCognome + " " + dataVisita;
 
                 //Create the SchedaDislipidemieOutput.xml empty
                 XDocument schedaVuota = CreaSchedaDislipidemieXMLVuota();

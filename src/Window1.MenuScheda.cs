@@ -154,8 +154,8 @@ namespace Quick_Dislipidemie_2
                     // Prelevo l'elemento radice del file xml
                     var schedaDislipidemie = xmlDocLettura.Root;
                     // Element() returns null when the tag is absent, and .Value then throws. A
-                    // card without Nome, Cognome or DataVisita is reported as unloadable even
-                    // though its data is already bound.
+                    // card without Nome or Cognome is reported as unloadable even though its
+                    // data is already bound.
                     string nome = schedaDislipidemie.Element("Nome").Value;
                     string cognome = schedaDislipidemie.Element("Cognome").Value;
                     // The date is parsed with the current culture. A card saved with no visit
